@@ -1,0 +1,671 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using UpgradeHelpers.Gui;
+using UpgradeStubs;
+
+/// <summary>
+/// Main window of the batch tool. One shared instance is tracked through GetInstance, SetInstance
+/// and CreateInstance.
+/// </summary>
+internal sealed class MainForm : Form
+{
+	private static MainForm instance;
+
+	private static bool creatingInstance;
+
+	private IContainer components;
+
+	public ToolTip HelpToolTip;
+
+	public ProgressBar Progress;
+
+	public RadioButton SecondModeOption;
+
+	public RadioButton DefaultModeOption;
+
+	public RadioButton FirstModeOption;
+
+	public CheckBox EnableSplitCheck;
+
+	public ComboBox RightOptionCombo;
+
+	public ComboBox LeftOptionCombo;
+
+	public ListBox FileList;
+
+	public Button BrowseButton;
+
+	public Button AddFolderButton;
+
+	public Button RemoveButton;
+
+	public Button ClearButton;
+
+	public Button CloseButton;
+
+	public Button RunButton;
+
+	public TextBox PathTextBox;
+
+	public Button PathPickerButton;
+
+	public OpenFileDialog FileDialog;
+
+	public AxMSComDlg_AxCommonDialog CommonDialogControl;
+
+	public Label StatusLabel;
+
+	public Label RightComboLabel;
+
+	public Label LeftComboLabel;
+
+	public Label ResultLabel;
+
+	public Label InstructionLabel;
+
+	public ListBoxHelper ListBoxTools;
+
+	public ListControlHelper ListControlTools;
+
+	private string[] controlNames = new string[27]
+	{
+		Resources2.ox(828656441),
+		Resources2.ox(828656458),
+		Resources2.ox(828656374),
+		Resources2.ox(828656912),
+		Resources2.ox(828656928),
+		Resources2.ox(828656947),
+		Resources2.ox(828656965),
+		Resources2.ox(828656982),
+		Resources2.ox(828657001),
+		Resources2.ox(828657021),
+		Resources2.ox(828657037),
+		Resources2.ox(828657054),
+		Resources2.ox(828657076),
+		Resources2.ox(828657093),
+		Resources2.ox(828657108),
+		Resources2.ox(828657124),
+		Resources2.ox(828657141),
+		Resources2.ox(828656652),
+		Resources2.ox(828656671),
+		Resources2.ox(828656700),
+		Resources2.ox(828656725),
+		Resources2.ox(828656571),
+		Resources2.ox(828656584),
+		Resources2.ox(828656738),
+		Resources2.ox(828656597),
+		Resources2.ox(828656755),
+		Resources2.ox(828656776)
+	};
+
+	/// <summary>
+	/// The first form built claims the shared slot only if GetInstance is building it, or if this
+	/// form's type declares the assembly entry point. Any reflection failure is ignored, and the
+	/// form still initializes.
+	/// </summary>
+	public MainForm()
+	{
+		if (instance == null)
+		{
+			if (creatingInstance)
+			{
+				instance = this;
+			}
+			else
+			{
+				try
+				{
+					if (Assembly.GetExecutingAssembly().EntryPoint != null && Assembly.GetExecutingAssembly().EntryPoint.DeclaringType == GetType())
+					{
+						instance = this;
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+		InitializeComponent();
+	}
+
+	public static MainForm GetInstance()
+	{
+		// A disposed form is replaced, so a closed window is never handed back.
+		if (instance == null || instance.IsDisposed)
+		{
+			// This flag tells the constructor to register itself as the instance. It is cleared
+			// once construction returns.
+			creatingInstance = true;
+			instance = CreateInstance();
+			creatingInstance = false;
+		}
+		MainForm result = instance;
+		return result;
+	}
+
+	public static void SetInstance(MainForm H)
+	{
+		instance = H;
+	}
+
+	public static MainForm CreateInstance()
+	{
+		MainForm form = new MainForm();
+		// Dialog options are set here and not in the constructor, so only forms made through
+		// CreateInstance get multiselect and existence checks.
+		form.InitializeDialogs();
+		MainForm result = form;
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	private void InitializeComponent()
+	{
+		this.components = new Container();
+		ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(MainForm));
+		this.HelpToolTip = new ToolTip(this.components);
+		this.Progress = new ProgressBar();
+		this.SecondModeOption = new RadioButton();
+		this.DefaultModeOption = new RadioButton();
+		this.FirstModeOption = new RadioButton();
+		this.EnableSplitCheck = new CheckBox();
+		this.RightOptionCombo = new ComboBox();
+		this.LeftOptionCombo = new ComboBox();
+		this.FileList = new ListBox();
+		this.BrowseButton = new Button();
+		this.AddFolderButton = new Button();
+		this.RemoveButton = new Button();
+		this.ClearButton = new Button();
+		this.CloseButton = new Button();
+		this.RunButton = new Button();
+		this.PathTextBox = new TextBox();
+		this.PathPickerButton = new Button();
+		this.FileDialog = new OpenFileDialog();
+		this.CommonDialogControl = new AxMSComDlg_AxCommonDialog();
+		this.StatusLabel = new Label();
+		this.RightComboLabel = new Label();
+		this.LeftComboLabel = new Label();
+		this.ResultLabel = new Label();
+		this.InstructionLabel = new Label();
+		this.ListBoxTools = new ListBoxHelper(this.components);
+		this.ListControlTools = new ListControlHelper(this.components);
+		((ISupportInitialize)this.ListControlTools).BeginInit();
+		this.SuspendLayout();
+		this.Progress.AllowDrop = true;
+		this.Progress.Location = new Point(11, 502);
+		this.Progress.Margin = new Padding(4);
+		this.Progress.Name = Resources2.ox(828656374);
+		this.Progress.Size = new Size(780, 41);
+		this.Progress.TabIndex = 20;
+		this.SecondModeOption.AllowDrop = true;
+		this.SecondModeOption.BackColor = SystemColors.Control;
+		this.SecondModeOption.ForeColor = SystemColors.ControlText;
+		this.SecondModeOption.Location = new Point(267, 305);
+		this.SecondModeOption.Margin = new Padding(4);
+		this.SecondModeOption.Name = Resources2.ox(828656912);
+		this.SecondModeOption.RightToLeft = RightToLeft.No;
+		this.SecondModeOption.Size = new Size(119, 31);
+		this.SecondModeOption.TabIndex = 10;
+		this.SecondModeOption.Text = Resources2.ox(828656805);
+		this.SecondModeOption.UseVisualStyleBackColor = false;
+		this.DefaultModeOption.AllowDrop = true;
+		this.DefaultModeOption.BackColor = SystemColors.Control;
+		this.DefaultModeOption.Checked = true;
+		this.DefaultModeOption.ForeColor = SystemColors.ControlText;
+		this.DefaultModeOption.Location = new Point(139, 305);
+		this.DefaultModeOption.Margin = new Padding(4);
+		this.DefaultModeOption.Name = Resources2.ox(828656928);
+		this.DefaultModeOption.RightToLeft = RightToLeft.No;
+		this.DefaultModeOption.Size = new Size(119, 31);
+		this.DefaultModeOption.TabIndex = 19;
+		this.DefaultModeOption.TabStop = true;
+		this.DefaultModeOption.Text = Resources2.ox(828656815);
+		this.DefaultModeOption.UseVisualStyleBackColor = false;
+		this.FirstModeOption.AllowDrop = true;
+		this.FirstModeOption.BackColor = SystemColors.Control;
+		this.FirstModeOption.ForeColor = SystemColors.ControlText;
+		this.FirstModeOption.Location = new Point(11, 305);
+		this.FirstModeOption.Margin = new Padding(4);
+		this.FirstModeOption.Name = Resources2.ox(828656947);
+		this.FirstModeOption.RightToLeft = RightToLeft.No;
+		this.FirstModeOption.Size = new Size(119, 31);
+		this.FirstModeOption.TabIndex = 18;
+		this.FirstModeOption.Text = Resources2.ox(828656830);
+		this.FirstModeOption.UseVisualStyleBackColor = false;
+		this.EnableSplitCheck.AllowDrop = true;
+		this.EnableSplitCheck.BackColor = SystemColors.Control;
+		this.EnableSplitCheck.Enabled = false;
+		this.EnableSplitCheck.ForeColor = SystemColors.ControlText;
+		this.EnableSplitCheck.Location = new Point(11, 453);
+		this.EnableSplitCheck.Margin = new Padding(4);
+		this.EnableSplitCheck.Name = Resources2.ox(828656965);
+		this.EnableSplitCheck.RightToLeft = RightToLeft.No;
+		this.EnableSplitCheck.Size = new Size(129, 31);
+		this.EnableSplitCheck.TabIndex = 16;
+		this.EnableSplitCheck.Text = Resources2.ox(828656844);
+		this.EnableSplitCheck.UseVisualStyleBackColor = false;
+		this.EnableSplitCheck.CheckStateChanged += new EventHandler(this.EnableSplitCheck_CheckStateChanged);
+		this.RightOptionCombo.AllowDrop = true;
+		this.RightOptionCombo.BackColor = SystemColors.Window;
+		this.RightOptionCombo.Enabled = false;
+		this.RightOptionCombo.ForeColor = SystemColors.WindowText;
+		this.ListControlTools.SetItemData(this.RightOptionCombo, new int[5]);
+		this.RightOptionCombo.Items.AddRange(new object[5]
+		{
+			Resources2.ox(828656865),
+			Resources2.ox(828656880),
+			Resources2.ox(828656892),
+			Resources2.ox(828657418),
+			Resources2.ox(828657433)
+		});
+		this.RightOptionCombo.Location = new Point(512, 453);
+		this.RightOptionCombo.Margin = new Padding(4);
+		this.RightOptionCombo.Name = Resources2.ox(828656982);
+		this.RightOptionCombo.RightToLeft = RightToLeft.No;
+		this.RightOptionCombo.Size = new Size(149, 24);
+		this.RightOptionCombo.TabIndex = 13;
+		this.LeftOptionCombo.AllowDrop = true;
+		this.LeftOptionCombo.BackColor = SystemColors.Window;
+		this.LeftOptionCombo.Enabled = false;
+		this.LeftOptionCombo.ForeColor = SystemColors.WindowText;
+		this.ListControlTools.SetItemData(this.LeftOptionCombo, new int[5]);
+		this.LeftOptionCombo.Items.AddRange(new object[5]
+		{
+			Resources2.ox(828656865),
+			Resources2.ox(828656880),
+			Resources2.ox(828656892),
+			Resources2.ox(828657418),
+			Resources2.ox(828657433)
+		});
+		this.LeftOptionCombo.Location = new Point(267, 453);
+		this.LeftOptionCombo.Margin = new Padding(4);
+		this.LeftOptionCombo.Name = Resources2.ox(828657001);
+		this.LeftOptionCombo.RightToLeft = RightToLeft.No;
+		this.LeftOptionCombo.Size = new Size(149, 24);
+		this.LeftOptionCombo.TabIndex = 12;
+		this.FileList.AllowDrop = true;
+		this.FileList.BackColor = SystemColors.Window;
+		this.FileList.ForeColor = SystemColors.WindowText;
+		this.ListControlTools.SetItemData(this.FileList, new int[0]);
+		this.FileList.ItemHeight = 16;
+		this.FileList.Location = new Point(11, 59);
+		this.FileList.Margin = new Padding(4);
+		this.FileList.Name = Resources2.ox(828657021);
+		this.FileList.RightToLeft = RightToLeft.No;
+		this.ListBoxTools.SetSelectionMode(this.FileList, SelectionMode.One);
+		this.FileList.Size = new Size(779, 196);
+		this.FileList.TabIndex = 9;
+		this.BrowseButton.AllowDrop = true;
+		this.BrowseButton.BackColor = SystemColors.Control;
+		this.BrowseButton.ForeColor = SystemColors.ControlText;
+		this.BrowseButton.Location = new Point(21, 10);
+		this.BrowseButton.Margin = new Padding(4);
+		this.BrowseButton.Name = Resources2.ox(828657037);
+		this.BrowseButton.RightToLeft = RightToLeft.No;
+		this.BrowseButton.Size = new Size(151, 41);
+		this.BrowseButton.TabIndex = 8;
+		this.BrowseButton.Text = Resources2.ox(828657447);
+		this.BrowseButton.TextImageRelation = TextImageRelation.ImageAboveText;
+		this.BrowseButton.UseVisualStyleBackColor = false;
+		this.BrowseButton.Click += new EventHandler(this.BrowseButton_Click);
+		this.AddFolderButton.AllowDrop = true;
+		this.AddFolderButton.BackColor = SystemColors.Control;
+		this.AddFolderButton.ForeColor = SystemColors.ControlText;
+		this.AddFolderButton.Location = new Point(181, 10);
+		this.AddFolderButton.Margin = new Padding(4);
+		this.AddFolderButton.Name = Resources2.ox(828657054);
+		this.AddFolderButton.RightToLeft = RightToLeft.No;
+		this.AddFolderButton.Size = new Size(151, 41);
+		this.AddFolderButton.TabIndex = 7;
+		this.AddFolderButton.Text = Resources2.ox(828657465);
+		this.AddFolderButton.TextImageRelation = TextImageRelation.ImageAboveText;
+		this.AddFolderButton.UseVisualStyleBackColor = false;
+		this.AddFolderButton.Click += new EventHandler(this.AddFolderButton_Click);
+		this.RemoveButton.AllowDrop = true;
+		this.RemoveButton.BackColor = SystemColors.Control;
+		this.RemoveButton.ForeColor = SystemColors.ControlText;
+		this.RemoveButton.Location = new Point(341, 10);
+		this.RemoveButton.Margin = new Padding(4);
+		this.RemoveButton.Name = Resources2.ox(828657076);
+		this.RemoveButton.RightToLeft = RightToLeft.No;
+		this.RemoveButton.Size = new Size(151, 41);
+		this.RemoveButton.TabIndex = 6;
+		this.RemoveButton.Text = Resources2.ox(828657485);
+		this.RemoveButton.TextImageRelation = TextImageRelation.ImageAboveText;
+		this.RemoveButton.UseVisualStyleBackColor = false;
+		this.RemoveButton.Click += new EventHandler(this.RemoveButton_Click);
+		this.ClearButton.AllowDrop = true;
+		this.ClearButton.BackColor = SystemColors.Control;
+		this.ClearButton.ForeColor = SystemColors.ControlText;
+		this.ClearButton.Location = new Point(501, 10);
+		this.ClearButton.Margin = new Padding(4);
+		this.ClearButton.Name = Resources2.ox(828657093);
+		this.ClearButton.RightToLeft = RightToLeft.No;
+		this.ClearButton.Size = new Size(151, 41);
+		this.ClearButton.TabIndex = 5;
+		this.ClearButton.Text = Resources2.ox(828657503);
+		this.ClearButton.TextImageRelation = TextImageRelation.ImageAboveText;
+		this.ClearButton.UseVisualStyleBackColor = false;
+		this.ClearButton.Click += new EventHandler(this.ClearButton_Click);
+		this.CloseButton.AllowDrop = true;
+		this.CloseButton.BackColor = SystemColors.Control;
+		this.CloseButton.Font = new Font(Resources2.ox(828656610), 8f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.CloseButton.ForeColor = SystemColors.ControlText;
+		this.CloseButton.Location = new Point(565, 561);
+		this.CloseButton.Margin = new Padding(4);
+		this.CloseButton.Name = Resources2.ox(828657108);
+		this.CloseButton.RightToLeft = RightToLeft.No;
+		this.CloseButton.Size = new Size(108, 41);
+		this.CloseButton.TabIndex = 4;
+		this.CloseButton.Text = Resources2.ox(828656637);
+		this.CloseButton.TextImageRelation = TextImageRelation.ImageAboveText;
+		this.CloseButton.UseVisualStyleBackColor = false;
+		this.CloseButton.Click += new EventHandler(this.CloseButton_Click);
+		this.RunButton.AllowDrop = true;
+		this.RunButton.BackColor = SystemColors.Control;
+		this.RunButton.Font = new Font(Resources2.ox(828656610), 8f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.RunButton.ForeColor = SystemColors.ControlText;
+		this.RunButton.Location = new Point(683, 561);
+		this.RunButton.Margin = new Padding(4);
+		this.RunButton.Name = Resources2.ox(828657124);
+		this.RunButton.RightToLeft = RightToLeft.No;
+		this.RunButton.Size = new Size(108, 41);
+		this.RunButton.TabIndex = 3;
+		this.RunButton.Text = Resources2.ox(828657519);
+		this.RunButton.TextImageRelation = TextImageRelation.ImageAboveText;
+		this.RunButton.UseVisualStyleBackColor = false;
+		this.RunButton.Click += new EventHandler(this.RunButton_Click);
+		this.PathTextBox.AcceptsReturn = true;
+		this.PathTextBox.AllowDrop = true;
+		this.PathTextBox.BackColor = SystemColors.Window;
+		this.PathTextBox.Cursor = Cursors.IBeam;
+		this.PathTextBox.ForeColor = SystemColors.WindowText;
+		this.PathTextBox.Location = new Point(11, 394);
+		this.PathTextBox.Margin = new Padding(4);
+		this.PathTextBox.MaxLength = 0;
+		this.PathTextBox.Name = Resources2.ox(828657141);
+		this.PathTextBox.RightToLeft = RightToLeft.No;
+		this.PathTextBox.Size = new Size(715, 22);
+		this.PathTextBox.TabIndex = 1;
+		this.PathPickerButton.AllowDrop = true;
+		this.PathPickerButton.BackColor = SystemColors.Control;
+		this.PathPickerButton.Font = new Font(Resources2.ox(828656610), 13f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		this.PathPickerButton.ForeColor = SystemColors.ControlText;
+		this.PathPickerButton.Location = new Point(736, 394);
+		this.PathPickerButton.Margin = new Padding(4);
+		this.PathPickerButton.Name = Resources2.ox(828656652);
+		this.PathPickerButton.RightToLeft = RightToLeft.No;
+		this.PathPickerButton.Size = new Size(55, 41);
+		this.PathPickerButton.TabIndex = 0;
+		this.PathPickerButton.Text = Resources2.ox(828657534);
+		this.PathPickerButton.TextImageRelation = TextImageRelation.ImageAboveText;
+		this.PathPickerButton.UseVisualStyleBackColor = false;
+		this.PathPickerButton.Click += new EventHandler(this.PathPickerButton_Click);
+		((Control)this.CommonDialogControl).Location = new Point(0, 0);
+		((Control)this.CommonDialogControl).Name = Resources2.ox(828656700);
+		((Control)this.CommonDialogControl).Size = new Size(0, 0);
+		((Control)this.CommonDialogControl).TabIndex = 0;
+		this.StatusLabel.AllowDrop = true;
+		this.StatusLabel.BackColor = SystemColors.Control;
+		this.StatusLabel.Font = new Font(Resources2.ox(828656610), 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.StatusLabel.ForeColor = SystemColors.ControlText;
+		this.StatusLabel.Location = new Point(11, 266);
+		this.StatusLabel.Margin = new Padding(4, 0, 4, 0);
+		this.StatusLabel.Name = Resources2.ox(828656725);
+		this.StatusLabel.RightToLeft = RightToLeft.No;
+		this.StatusLabel.Size = new Size(705, 31);
+		this.StatusLabel.TabIndex = 17;
+		this.StatusLabel.Text = Resources2.ox(828657544);
+		this.RightComboLabel.AllowDrop = true;
+		this.RightComboLabel.BackColor = SystemColors.Control;
+		this.RightComboLabel.ForeColor = SystemColors.ControlText;
+		this.RightComboLabel.Location = new Point(448, 453);
+		this.RightComboLabel.Margin = new Padding(4, 0, 4, 0);
+		this.RightComboLabel.Name = Resources2.ox(828656571);
+		this.RightComboLabel.RightToLeft = RightToLeft.No;
+		this.RightComboLabel.Size = new Size(44, 21);
+		this.RightComboLabel.TabIndex = 15;
+		this.RightComboLabel.Text = Resources2.ox(828657570);
+		this.LeftComboLabel.AllowDrop = true;
+		this.LeftComboLabel.BackColor = SystemColors.Control;
+		this.LeftComboLabel.ForeColor = SystemColors.ControlText;
+		this.LeftComboLabel.Location = new Point(213, 453);
+		this.LeftComboLabel.Margin = new Padding(4, 0, 4, 0);
+		this.LeftComboLabel.Name = Resources2.ox(828656584);
+		this.LeftComboLabel.RightToLeft = RightToLeft.No;
+		this.LeftComboLabel.Size = new Size(44, 21);
+		this.LeftComboLabel.TabIndex = 14;
+		this.LeftComboLabel.Text = Resources2.ox(828657579);
+		this.ResultLabel.AllowDrop = true;
+		this.ResultLabel.BackColor = SystemColors.Control;
+		this.ResultLabel.ForeColor = SystemColors.ControlText;
+		this.ResultLabel.Location = new Point(21, 561);
+		this.ResultLabel.Margin = new Padding(4, 0, 4, 0);
+		this.ResultLabel.Name = Resources2.ox(828656738);
+		this.ResultLabel.RightToLeft = RightToLeft.No;
+		this.ResultLabel.Size = new Size(524, 41);
+		this.ResultLabel.TabIndex = 11;
+		this.InstructionLabel.AllowDrop = true;
+		this.InstructionLabel.BackColor = SystemColors.Control;
+		this.InstructionLabel.Font = new Font(Resources2.ox(828656610), 8f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		this.InstructionLabel.ForeColor = SystemColors.ControlText;
+		this.InstructionLabel.Location = new Point(11, 354);
+		this.InstructionLabel.Margin = new Padding(4, 0, 4, 0);
+		this.InstructionLabel.Name = Resources2.ox(828656597);
+		this.InstructionLabel.RightToLeft = RightToLeft.No;
+		this.InstructionLabel.Size = new Size(780, 31);
+		this.InstructionLabel.TabIndex = 2;
+		this.InstructionLabel.Text = Resources2.ox(828657590);
+		base.AllowDrop = true;
+		this.AutoScaleDimensions = new SizeF(8f, 16f);
+		this.AutoScaleMode = AutoScaleMode.Font;
+		this.BackColor = SystemColors.Control;
+		base.ClientSize = new Size(807, 618);
+		base.Controls.Add(this.Progress);
+		base.Controls.Add(this.SecondModeOption);
+		base.Controls.Add(this.DefaultModeOption);
+		base.Controls.Add(this.FirstModeOption);
+		base.Controls.Add(this.EnableSplitCheck);
+		base.Controls.Add(this.RightOptionCombo);
+		base.Controls.Add(this.LeftOptionCombo);
+		base.Controls.Add(this.FileList);
+		base.Controls.Add(this.BrowseButton);
+		base.Controls.Add(this.AddFolderButton);
+		base.Controls.Add(this.RemoveButton);
+		base.Controls.Add(this.ClearButton);
+		base.Controls.Add(this.CloseButton);
+		base.Controls.Add(this.RunButton);
+		base.Controls.Add(this.PathTextBox);
+		base.Controls.Add(this.PathPickerButton);
+		base.Controls.Add(this.StatusLabel);
+		base.Controls.Add(this.RightComboLabel);
+		base.Controls.Add(this.LeftComboLabel);
+		base.Controls.Add(this.ResultLabel);
+		base.Controls.Add(this.InstructionLabel);
+		base.FormBorderStyle = FormBorderStyle.FixedSingle;
+		base.Icon = (Icon)componentResourceManager.GetObject(Resources2.ox(828656296));
+		base.Location = new Point(3, 29);
+		base.Margin = new Padding(4);
+		base.MaximizeBox = false;
+		base.MinimizeBox = false;
+		this.Name = Resources2.ox(828657181);
+		base.RightToLeft = RightToLeft.No;
+		base.StartPosition = FormStartPosition.CenterScreen;
+		this.Text = Resources2.ox(828657197);
+		this.Activated += new EventHandler(this.Form_Activated);
+		this.Closed += new EventHandler(this.Form_Closed);
+		((ISupportInitialize)this.ListControlTools).EndInit();
+		this.ResumeLayout(false);
+		this.PerformLayout();
+	}
+
+	private void Form_Activated(object H, EventArgs I)
+	{
+		// Records the last activated form in ActivateHelper.
+		if ((object)ActivateHelper.myActiveForm != H)
+		{
+			ActivateHelper.myActiveForm = (Form)H;
+		}
+	}
+
+	private void PathPickerButton_Click(object H, EventArgs I)
+	{
+		PathTextBox.Text = PathUtils.BrowseForFolder(Resources2.ox(828657210));
+	}
+
+	private void CloseButton_Click(object H, EventArgs I)
+	{
+		Close();
+	}
+
+	private void ClearButton_Click(object H, EventArgs I)
+	{
+		FileList.Items.Clear();
+	}
+
+	private void RunButton_Click(object H, EventArgs I)
+	{
+		if (FileList.Items.Count == 0)
+		{
+			MessageBox.Show(Resources2.ox(828657230), Resources2.ox(828657249), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			return;
+		}
+		// A path of only whitespace counts as empty.
+		if (PathTextBox.Text.Trim() == string.Empty)
+		{
+			MessageBox.Show(Resources2.ox(828657265), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			return;
+		}
+		// The left and right options are only required when splitting is checked.
+		if (EnableSplitCheck.CheckState == CheckState.Checked && (LeftOptionCombo.Text == string.Empty || RightOptionCombo.Text == string.Empty))
+		{
+			MessageBox.Show(Resources2.ox(828657320), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			return;
+		}
+		// The checks run in order and a later one overwrites an earlier one, so mode is 0, 1 or 2,
+		// and 0 when no option is checked.
+		int mode = 0;
+		if (FirstModeOption.Checked)
+		{
+			mode = 1;
+		}
+		if (DefaultModeOption.Checked)
+		{
+			mode = 0;
+		}
+		if (SecondModeOption.Checked)
+		{
+			mode = 2;
+		}
+		AttributeExporter.ExportListItems(FileList, PathTextBox, LeftOptionCombo, RightOptionCombo, Progress, EnableSplitCheck, ResultLabel, mode, null, null, null, null);
+	}
+
+	private void InitializeDialogs()
+	{
+		FileDialog.CheckFileExists = true;
+		FileDialog.CheckPathExists = true;
+		FileDialog.Multiselect = true;
+	}
+
+	private void AddFolderButton_Click(object H, EventArgs I)
+	{
+		FileInfo fileInfo = null;
+		DirectoryInfo directoryInfo = null;
+		string text = PathUtils.BrowseForFolder(Resources2.ox(828657210));
+		if (text != string.Empty)
+		{
+			directoryInfo = new DirectoryInfo(text);
+			FileInfo[] files = directoryInfo.GetFiles();
+			foreach (FileInfo file in files)
+			{
+				fileInfo = file;
+				// Compares the last three characters in upper case. Math.Max keeps Substring valid
+				// for names shorter than three characters.
+				if (fileInfo.FullName.Substring(Math.Max(fileInfo.FullName.Length - 3, 0)).ToUpper() == Resources2.ox(828657350))
+				{
+					ListControl_Extenders.AddItem(FileList, fileInfo.FullName);
+				}
+				fileInfo = null;
+			}
+		}
+	}
+
+	private void BrowseButton_Click(object H, EventArgs I)
+	{
+		string[] array = null;
+		string text = string.Empty;
+		FileDialog.FileName = string.Empty;
+		FileDialog.Filter = Resources2.ox(828657360);
+		FileDialog.ShowDialog();
+		int index;
+		string fileName = FileDialog.FileName;
+		if (fileName != string.Empty)
+		{
+			// With several files, builds a directory-then-names array. For example, "C:\d\a.x" and
+			// "C:\d\b.x" give { "C:\d", "a.x", "b.x" }. A single file stays one element.
+			array = FileDialog.FileNames.Length > 1
+				? new[] { Path.GetDirectoryName(FileDialog.FileNames[0]) }.Concat(FileDialog.FileNames.Select(f => Path.GetFileName(f))).ToArray()
+				: fileName.Split('\0');
+			// One element means a single full path is added as it is.
+			if (array.GetUpperBound(0) == array.GetLowerBound(0))
+			{
+				// Adding is refused while processing runs and the list already has items.
+				if (ProcessingState.IsProcessing() && FileList.Items.Count > 0)
+				{
+					MessageBox.Show(Resources2.ox(828657394));
+				}
+				else
+				{
+					ListControl_Extenders.AddItem(FileList, array[array.GetLowerBound(0)]);
+				}
+				return;
+			}
+			text = array[array.GetLowerBound(0)];
+			// Makes sure the directory ends with the separator before names are appended, so
+			// "C:\d" plus "a.x" becomes "C:\d\a.x".
+			if (text.Substring(Math.Max(text.Length - 1, 0)) != Resources2.ox(828653847))
+			{
+				text += Resources2.ox(828653847);
+			}
+			int upperBound = array.GetUpperBound(0);
+			// Starts after the directory entry. The processing check repeats for each name, so a
+			// batch can stop partway through.
+			for (index = array.GetLowerBound(0) + 1; index <= upperBound; index++)
+			{
+				if (ProcessingState.IsProcessing() && FileList.Items.Count > 0)
+				{
+					MessageBox.Show(Resources2.ox(828657394));
+					return;
+				}
+				ListControl_Extenders.AddItem(FileList, text + array[index]);
+			}
+		}
+	}
+
+	private void RemoveButton_Click(object H, EventArgs I)
+	{
+		// -1 means nothing is selected, and then nothing is removed.
+		if (ListBoxHelper.GetSelectedIndex(FileList) > -1)
+		{
+			ListControl_Extenders.RemoveItem(FileList, ListBoxHelper.GetSelectedIndex(FileList));
+		}
+	}
+
+	private void EnableSplitCheck_CheckStateChanged(object H, EventArgs I)
+	{
+		if (EnableSplitCheck.CheckState != CheckState.Unchecked)
+		{
+			EnableSplitCheck.CheckState = CheckState.Unchecked;
+		}
+	}
+
+	private void Form_Closed(object H, EventArgs I)
+	{
+	}
+}

@@ -1,0 +1,588 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using UpgradeHelpers.Gui;
+using UpgradeStubs;
+
+internal sealed class MainForm2 : Form
+{
+    private static MainForm2 defaultInstance;
+    private static bool initializingDefaultInstance;
+    private IContainer components;
+    public ToolTip toolTip;
+    public RadioButton optionRight;
+    public RadioButton optionCenter;
+    public RadioButton optionLeft;
+    public Button copyPathButton;
+    public TextBox pathTextBox;
+    public Button runButton;
+    public Button closeButton;
+    public Button clearButton;
+    public Button removeButton;
+    public Button addFolderButton;
+    public Button addFilesButton;
+    public ListBox itemsListBox;
+    public ComboBox firstComboBox;
+    public ComboBox secondComboBox;
+    public CheckBox enableCheckBox;
+    public OpenFileDialog openFileDialog;
+    public AxMSComDlg_AxCommonDialog comDialog;
+    public Label titleLabel;
+    public Label promptLabel;
+    public Label hintLabel;
+    public Label firstLabel;
+    public Label secondLabel;
+    public ListControlHelper listControlHelper;
+    public ListBoxHelper listBoxHelper;
+
+    private string[] visualControls = new string[] { Resources2.ox(828656441), Resources2.ox(828656458), Resources2.ox(828656912), Resources2.ox(828656928), Resources2.ox(828656947), Resources2.ox(828656652), Resources2.ox(828657141), Resources2.ox(828657124), Resources2.ox(828657108), Resources2.ox(828657093), Resources2.ox(828657076), Resources2.ox(828657054), Resources2.ox(828657037), Resources2.ox(828657021), Resources2.ox(828657001), Resources2.ox(828656982), Resources2.ox(828656965), Resources2.ox(828656671), Resources2.ox(828656700), Resources2.ox(828656725), Resources2.ox(828656597), Resources2.ox(828656738), Resources2.ox(828656584), Resources2.ox(828656571), Resources2.ox(828656776), Resources2.ox(828656755) };
+
+    public MainForm2()
+    {
+        bool noInstance = defaultInstance == null;
+        if (noInstance)
+        {
+            bool initializing = initializingDefaultInstance;
+            if (initializing)
+            {
+                defaultInstance = this;
+            }
+            else
+            {
+                try
+                {
+                    bool isStartupForm = System.Reflection.Assembly.GetExecutingAssembly().EntryPoint != null && System.Reflection.Assembly.GetExecutingAssembly().EntryPoint.DeclaringType == GetType();
+                    if (isStartupForm)
+                    {
+                        defaultInstance = this;
+                    }
+                }
+                catch { }
+            }
+        }
+        InitializeComponent();
+    }
+
+    public static MainForm2 GetInstance()
+    {
+        bool needsInstance = defaultInstance == null || defaultInstance.IsDisposed;
+        if (needsInstance)
+        {
+            initializingDefaultInstance = true;
+            defaultInstance = CreateInstance();
+            initializingDefaultInstance = false;
+        }
+        MainForm2 instance = defaultInstance;
+        return instance;
+    }
+
+    public static void SetInstance(MainForm2 instance)
+    {
+        defaultInstance = instance;
+    }
+
+    public static MainForm2 CreateInstance()
+    {
+        MainForm2 form = new MainForm2();
+        form.InitializeDialog();
+        MainForm2 result = form;
+        return result;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    private void InitializeComponent()
+    {
+        components = new System.ComponentModel.Container();
+        toolTip = new ToolTip(components);
+        optionRight = new RadioButton();
+        optionCenter = new RadioButton();
+        optionLeft = new RadioButton();
+        copyPathButton = new Button();
+        pathTextBox = new TextBox();
+        runButton = new Button();
+        closeButton = new Button();
+        clearButton = new Button();
+        removeButton = new Button();
+        addFolderButton = new Button();
+        addFilesButton = new Button();
+        itemsListBox = new ListBox();
+        firstComboBox = new ComboBox();
+        secondComboBox = new ComboBox();
+        enableCheckBox = new CheckBox();
+        openFileDialog = new OpenFileDialog();
+        comDialog = new AxMSComDlg_AxCommonDialog();
+        titleLabel = new Label();
+        promptLabel = new Label();
+        hintLabel = new Label();
+        firstLabel = new Label();
+        secondLabel = new Label();
+        listControlHelper = new ListControlHelper(components);
+        listBoxHelper = new ListBoxHelper(components);
+        ((System.ComponentModel.ISupportInitialize)(listControlHelper)).BeginInit();
+        SuspendLayout();
+        optionRight.AllowDrop = true;
+        optionRight.BackColor = SystemColors.Control;
+        optionRight.ForeColor = SystemColors.ControlText;
+        optionRight.Location = new Point(267, 305);
+        optionRight.Margin = new Padding(4);
+        optionRight.Name = Resources2.ox(828656912);
+        optionRight.RightToLeft = RightToLeft.No;
+        optionRight.Size = new Size(119, 31);
+        optionRight.TabIndex = 19;
+        optionRight.Text = Resources2.ox(828656805);
+        optionRight.UseVisualStyleBackColor = false;
+        optionCenter.AllowDrop = true;
+        optionCenter.BackColor = SystemColors.Control;
+        optionCenter.Checked = true;
+        optionCenter.ForeColor = SystemColors.ControlText;
+        optionCenter.Location = new Point(139, 305);
+        optionCenter.Margin = new Padding(4);
+        optionCenter.Name = Resources2.ox(828656928);
+        optionCenter.RightToLeft = RightToLeft.No;
+        optionCenter.Size = new Size(119, 31);
+        optionCenter.TabIndex = 18;
+        optionCenter.TabStop = true;
+        optionCenter.Text = Resources2.ox(828656815);
+        optionCenter.UseVisualStyleBackColor = false;
+        optionLeft.AllowDrop = true;
+        optionLeft.BackColor = SystemColors.Control;
+        optionLeft.ForeColor = SystemColors.ControlText;
+        optionLeft.Location = new Point(11, 305);
+        optionLeft.Margin = new Padding(4);
+        optionLeft.Name = Resources2.ox(828656947);
+        optionLeft.RightToLeft = RightToLeft.No;
+        optionLeft.Size = new Size(119, 31);
+        optionLeft.TabIndex = 17;
+        optionLeft.Text = Resources2.ox(828656830);
+        optionLeft.UseVisualStyleBackColor = false;
+        copyPathButton.AllowDrop = true;
+        copyPathButton.BackColor = SystemColors.Control;
+        copyPathButton.Font = new Font(Resources2.ox(828656610), 13F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        copyPathButton.ForeColor = SystemColors.ControlText;
+        copyPathButton.Location = new Point(736, 394);
+        copyPathButton.Margin = new Padding(4);
+        copyPathButton.Name = Resources2.ox(828656652);
+        copyPathButton.RightToLeft = RightToLeft.No;
+        copyPathButton.Size = new Size(55, 41);
+        copyPathButton.TabIndex = 11;
+        copyPathButton.Text = Resources2.ox(828657534);
+        copyPathButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        copyPathButton.UseVisualStyleBackColor = false;
+        copyPathButton.Click += new EventHandler(this.CopyPathButton_Click);
+        pathTextBox.AcceptsReturn = true;
+        pathTextBox.AllowDrop = true;
+        pathTextBox.BackColor = SystemColors.Window;
+        pathTextBox.Cursor = Cursors.IBeam;
+        pathTextBox.ForeColor = SystemColors.WindowText;
+        pathTextBox.Location = new Point(11, 394);
+        pathTextBox.Margin = new Padding(4);
+        pathTextBox.MaxLength = 0;
+        pathTextBox.Name = Resources2.ox(828657141);
+        pathTextBox.RightToLeft = RightToLeft.No;
+        pathTextBox.Size = new Size(715, 22);
+        pathTextBox.TabIndex = 10;
+        runButton.AllowDrop = true;
+        runButton.BackColor = SystemColors.Control;
+        runButton.Font = new Font(Resources2.ox(828656610), 8F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        runButton.ForeColor = SystemColors.ControlText;
+        runButton.Location = new Point(683, 502);
+        runButton.Margin = new Padding(4);
+        runButton.Name = Resources2.ox(828657124);
+        runButton.RightToLeft = RightToLeft.No;
+        runButton.Size = new Size(108, 41);
+        runButton.TabIndex = 9;
+        runButton.Text = Resources2.ox(828653855);
+        runButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        runButton.UseVisualStyleBackColor = false;
+        runButton.Click += new EventHandler(this.RunButton_Click);
+        closeButton.AllowDrop = true;
+        closeButton.BackColor = SystemColors.Control;
+        closeButton.Font = new Font(Resources2.ox(828656610), 8F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        closeButton.ForeColor = SystemColors.ControlText;
+        closeButton.Location = new Point(565, 502);
+        closeButton.Margin = new Padding(4);
+        closeButton.Name = Resources2.ox(828657108);
+        closeButton.RightToLeft = RightToLeft.No;
+        closeButton.Size = new Size(108, 41);
+        closeButton.TabIndex = 8;
+        closeButton.Text = Resources2.ox(828656637);
+        closeButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        closeButton.UseVisualStyleBackColor = false;
+        closeButton.Click += new EventHandler(this.CloseButton_Click);
+        clearButton.AllowDrop = true;
+        clearButton.BackColor = SystemColors.Control;
+        clearButton.ForeColor = SystemColors.ControlText;
+        clearButton.Location = new Point(501, 10);
+        clearButton.Margin = new Padding(4);
+        clearButton.Name = Resources2.ox(828657093);
+        clearButton.RightToLeft = RightToLeft.No;
+        clearButton.Size = new Size(151, 41);
+        clearButton.TabIndex = 7;
+        clearButton.Text = Resources2.ox(828657503);
+        clearButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        clearButton.UseVisualStyleBackColor = false;
+        clearButton.Click += new EventHandler(this.ClearButton_Click);
+        removeButton.AllowDrop = true;
+        removeButton.BackColor = SystemColors.Control;
+        removeButton.ForeColor = SystemColors.ControlText;
+        removeButton.Location = new Point(341, 10);
+        removeButton.Margin = new Padding(4);
+        removeButton.Name = Resources2.ox(828657076);
+        removeButton.RightToLeft = RightToLeft.No;
+        removeButton.Size = new Size(151, 41);
+        removeButton.TabIndex = 6;
+        removeButton.Text = Resources2.ox(828657485);
+        removeButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        removeButton.UseVisualStyleBackColor = false;
+        removeButton.Click += new EventHandler(this.RemoveButton_Click);
+        addFolderButton.AllowDrop = true;
+        addFolderButton.BackColor = SystemColors.Control;
+        addFolderButton.ForeColor = SystemColors.ControlText;
+        addFolderButton.Location = new Point(181, 10);
+        addFolderButton.Margin = new Padding(4);
+        addFolderButton.Name = Resources2.ox(828657054);
+        addFolderButton.RightToLeft = RightToLeft.No;
+        addFolderButton.Size = new Size(151, 41);
+        addFolderButton.TabIndex = 5;
+        addFolderButton.Text = Resources2.ox(828657465);
+        addFolderButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        addFolderButton.UseVisualStyleBackColor = false;
+        addFolderButton.Click += new EventHandler(this.AddFolderButton_Click);
+        addFilesButton.AllowDrop = true;
+        addFilesButton.BackColor = SystemColors.Control;
+        addFilesButton.ForeColor = SystemColors.ControlText;
+        addFilesButton.Location = new Point(21, 10);
+        addFilesButton.Margin = new Padding(4);
+        addFilesButton.Name = Resources2.ox(828657037);
+        addFilesButton.RightToLeft = RightToLeft.No;
+        addFilesButton.Size = new Size(151, 41);
+        addFilesButton.TabIndex = 4;
+        addFilesButton.Text = Resources2.ox(828657447);
+        addFilesButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        addFilesButton.UseVisualStyleBackColor = false;
+        addFilesButton.Click += new EventHandler(this.AddFilesButton_Click);
+        itemsListBox.AllowDrop = true;
+        itemsListBox.BackColor = SystemColors.Window;
+        itemsListBox.ForeColor = SystemColors.WindowText;
+        listControlHelper.SetItemData((System.Windows.Forms.ListControl)itemsListBox, new int[] {
+            });
+        itemsListBox.ItemHeight = 16;
+        itemsListBox.Location = new Point(11, 59);
+        itemsListBox.Margin = new Padding(4);
+        itemsListBox.Name = Resources2.ox(828657021);
+        itemsListBox.RightToLeft = RightToLeft.No;
+        listBoxHelper.SetSelectionMode(itemsListBox, SelectionMode.One);
+        itemsListBox.Size = new Size(779, 196);
+        itemsListBox.TabIndex = 3;
+        firstComboBox.AllowDrop = true;
+        firstComboBox.BackColor = SystemColors.Window;
+        firstComboBox.Enabled = false;
+        firstComboBox.ForeColor = SystemColors.WindowText;
+        listControlHelper.SetItemData((System.Windows.Forms.ListControl)firstComboBox, new int[] {
+            0,
+            0,
+            0,
+            0,
+            0});
+        firstComboBox.Items.AddRange(new object[] {
+            Resources2.ox(828656865),
+            Resources2.ox(828656880),
+            Resources2.ox(828656892),
+            Resources2.ox(828657418),
+            Resources2.ox(828657433)});
+        firstComboBox.Location = new Point(267, 453);
+        firstComboBox.Margin = new Padding(4);
+        firstComboBox.Name = Resources2.ox(828657001);
+        firstComboBox.RightToLeft = RightToLeft.No;
+        firstComboBox.Size = new Size(149, 24);
+        firstComboBox.TabIndex = 2;
+        secondComboBox.AllowDrop = true;
+        secondComboBox.BackColor = SystemColors.Window;
+        secondComboBox.Enabled = false;
+        secondComboBox.ForeColor = SystemColors.WindowText;
+        listControlHelper.SetItemData((System.Windows.Forms.ListControl)secondComboBox, new int[] {
+            0,
+            0,
+            0,
+            0,
+            0});
+        secondComboBox.Items.AddRange(new object[] {
+            Resources2.ox(828656865),
+            Resources2.ox(828656880),
+            Resources2.ox(828656892),
+            Resources2.ox(828657418),
+            Resources2.ox(828657433)});
+        secondComboBox.Location = new Point(512, 453);
+        secondComboBox.Margin = new Padding(4);
+        secondComboBox.Name = Resources2.ox(828656982);
+        secondComboBox.RightToLeft = RightToLeft.No;
+        secondComboBox.Size = new Size(149, 24);
+        secondComboBox.TabIndex = 1;
+        enableCheckBox.AllowDrop = true;
+        enableCheckBox.BackColor = SystemColors.Control;
+        enableCheckBox.Enabled = false;
+        enableCheckBox.ForeColor = SystemColors.ControlText;
+        enableCheckBox.Location = new Point(11, 453);
+        enableCheckBox.Margin = new Padding(4);
+        enableCheckBox.Name = Resources2.ox(828656965);
+        enableCheckBox.RightToLeft = RightToLeft.No;
+        enableCheckBox.Size = new Size(129, 31);
+        enableCheckBox.TabIndex = 0;
+        enableCheckBox.Text = Resources2.ox(828656844);
+        enableCheckBox.UseVisualStyleBackColor = false;
+        comDialog.Location = new Point(0, 0);
+        comDialog.Name = Resources2.ox(828656700);
+        comDialog.Size = new Size(0, 0);
+        comDialog.TabIndex = 0;
+        titleLabel.AllowDrop = true;
+        titleLabel.BackColor = SystemColors.Control;
+        titleLabel.Font = new Font(Resources2.ox(828656610), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        titleLabel.ForeColor = SystemColors.ControlText;
+        titleLabel.Location = new Point(11, 266);
+        titleLabel.Margin = new Padding(4, 0, 4, 0);
+        titleLabel.Name = Resources2.ox(828656725);
+        titleLabel.RightToLeft = RightToLeft.No;
+        titleLabel.Size = new Size(705, 31);
+        titleLabel.TabIndex = 16;
+        titleLabel.Text = Resources2.ox(828653866);
+        promptLabel.AllowDrop = true;
+        promptLabel.BackColor = SystemColors.Control;
+        promptLabel.Font = new Font(Resources2.ox(828656610), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        promptLabel.ForeColor = SystemColors.ControlText;
+        promptLabel.Location = new Point(11, 354);
+        promptLabel.Margin = new Padding(4, 0, 4, 0);
+        promptLabel.Name = Resources2.ox(828656597);
+        promptLabel.RightToLeft = RightToLeft.No;
+        promptLabel.Size = new Size(609, 31);
+        promptLabel.TabIndex = 15;
+        promptLabel.Text = Resources2.ox(828653892);
+        hintLabel.AllowDrop = true;
+        hintLabel.BackColor = SystemColors.Control;
+        hintLabel.ForeColor = SystemColors.ControlText;
+        hintLabel.Location = new Point(21, 502);
+        hintLabel.Margin = new Padding(4, 0, 4, 0);
+        hintLabel.Name = Resources2.ox(828656738);
+        hintLabel.RightToLeft = RightToLeft.No;
+        hintLabel.Size = new Size(524, 41);
+        hintLabel.TabIndex = 14;
+        firstLabel.AllowDrop = true;
+        firstLabel.BackColor = SystemColors.Control;
+        firstLabel.ForeColor = SystemColors.ControlText;
+        firstLabel.Location = new Point(213, 453);
+        firstLabel.Margin = new Padding(4, 0, 4, 0);
+        firstLabel.Name = Resources2.ox(828656584);
+        firstLabel.RightToLeft = RightToLeft.No;
+        firstLabel.Size = new Size(44, 21);
+        firstLabel.TabIndex = 13;
+        firstLabel.Text = Resources2.ox(828657579);
+        secondLabel.AllowDrop = true;
+        secondLabel.BackColor = SystemColors.Control;
+        secondLabel.ForeColor = SystemColors.ControlText;
+        secondLabel.Location = new Point(448, 453);
+        secondLabel.Margin = new Padding(4, 0, 4, 0);
+        secondLabel.Name = Resources2.ox(828656571);
+        secondLabel.RightToLeft = RightToLeft.No;
+        secondLabel.Size = new Size(44, 21);
+        secondLabel.TabIndex = 12;
+        secondLabel.Text = Resources2.ox(828657570);
+        AllowDrop = true;
+        AutoScaleDimensions = new SizeF(8F, 16F);
+        AutoScaleMode = AutoScaleMode.Font;
+        BackColor = SystemColors.Control;
+        ClientSize = new Size(803, 554);
+        Controls.Add(optionRight);
+        Controls.Add(optionCenter);
+        Controls.Add(optionLeft);
+        Controls.Add(copyPathButton);
+        Controls.Add(pathTextBox);
+        Controls.Add(runButton);
+        Controls.Add(closeButton);
+        Controls.Add(clearButton);
+        Controls.Add(removeButton);
+        Controls.Add(addFolderButton);
+        Controls.Add(addFilesButton);
+        Controls.Add(itemsListBox);
+        Controls.Add(firstComboBox);
+        Controls.Add(secondComboBox);
+        Controls.Add(enableCheckBox);
+        Controls.Add(titleLabel);
+        Controls.Add(promptLabel);
+        Controls.Add(hintLabel);
+        Controls.Add(firstLabel);
+        Controls.Add(secondLabel);
+        Margin = new Padding(4);
+        Name = Resources2.ox(828653965);
+        RightToLeft = RightToLeft.No;
+        StartPosition = FormStartPosition.CenterScreen;
+        Text = Resources2.ox(828653989);
+        Activated += new EventHandler(this.MainForm2_Activated);
+        Closed += new EventHandler(this.MainForm2_Closed);
+        ((System.ComponentModel.ISupportInitialize)(listControlHelper)).EndInit();
+        ResumeLayout(false);
+        PerformLayout();
+    }
+
+    private void MainForm2_Activated(object sender, EventArgs e)
+    {
+        bool changed = !(UpgradeHelpers.Gui.ActivateHelper.myActiveForm == sender);
+        if (changed)
+        {
+            UpgradeHelpers.Gui.ActivateHelper.myActiveForm = (Form)sender;
+        }
+    }
+
+    private void AddFolderButton_Click(object sender, EventArgs e)
+    {
+        System.IO.FileInfo file = null;
+        System.IO.DirectoryInfo folder = null;
+        string folderPath = PathUtils.BrowseForFolder(Resources2.ox(828657210));
+        bool hasFolder = folderPath != string.Empty;
+        if (hasFolder)
+        {
+            folder = new System.IO.DirectoryInfo(folderPath);
+            foreach (System.IO.FileInfo entry in folder.GetFiles())
+            {
+                file = entry;
+                bool matches = file.FullName.Substring(System.Math.Max(file.FullName.Length - 3, 0)).ToUpper() == Resources2.ox(828657350);
+                if (matches)
+                {
+                    ListControl_Extenders.AddItem(itemsListBox, file.FullName);
+                }
+                file = null;
+            }
+        }
+    }
+
+    private void AddFilesButton_Click(object sender, EventArgs e)
+    {
+        string[] parts = null;
+        string folder = string.Empty;
+        openFileDialog.FileName = string.Empty;
+        openFileDialog.Filter = Resources2.ox(828657360);
+        openFileDialog.ShowDialog();
+        int index;
+        string fileName = openFileDialog.FileName;
+        bool hasSelection = fileName != string.Empty;
+        if (hasSelection)
+        {
+            string[] selected = openFileDialog.FileNames;
+            parts = selected.Length > 1
+                ? new[] { System.IO.Path.GetDirectoryName(selected[0]) }.Concat(selected.Select(System.IO.Path.GetFileName)).ToArray()
+                : fileName.Split(new char[] { (char)0 });
+            bool single = parts.GetUpperBound(0) == parts.GetLowerBound(0);
+            if (single)
+            {
+                bool processing = ProcessingState.IsProcessing();
+                if (processing)
+                {
+                    bool hasItems = itemsListBox.Items.Count > 0;
+                    if (hasItems)
+                    {
+                        MessageBox.Show(Resources2.ox(828657394));
+                        return;
+                    }
+                }
+                ListControl_Extenders.AddItem(itemsListBox, parts[parts.GetLowerBound(0)]);
+            }
+            else
+            {
+                folder = parts[parts.GetLowerBound(0)];
+                int last;
+                bool needsSeparator = folder.Substring(System.Math.Max(folder.Length - 1, 0)) != Resources2.ox(828653847);
+                if (needsSeparator)
+                {
+                    folder += Resources2.ox(828653847);
+                }
+                last = parts.GetUpperBound(0);
+                index = parts.GetLowerBound(0) + 1;
+                while (index <= last)
+                {
+                    bool processing = ProcessingState.IsProcessing();
+                    bool hasItems;
+                    if (processing)
+                    {
+                        hasItems = itemsListBox.Items.Count > 0;
+                        if (hasItems)
+                        {
+                            MessageBox.Show(Resources2.ox(828657394));
+                            return;
+                        }
+                    }
+                    ListControl_Extenders.AddItem(itemsListBox, folder + parts[index]);
+                    index++;
+                }
+            }
+        }
+    }
+
+    private void CopyPathButton_Click(object sender, EventArgs e)
+    {
+        string folderPath = PathUtils.BrowseForFolder(Resources2.ox(828657210));
+        pathTextBox.Text = folderPath;
+    }
+
+    private void CloseButton_Click(object sender, EventArgs e)
+    {
+        Close();
+    }
+
+    private void ClearButton_Click(object sender, EventArgs e)
+    {
+        itemsListBox.Items.Clear();
+    }
+
+    private void RemoveButton_Click(object sender, EventArgs e)
+    {
+        bool hasSelection = ListBoxHelper.GetSelectedIndex(itemsListBox) > -1;
+        if (hasSelection)
+        {
+            ListControl_Extenders.RemoveItem(itemsListBox, ListBoxHelper.GetSelectedIndex(itemsListBox));
+        }
+    }
+
+    private void RunButton_Click(object sender, EventArgs e)
+    {
+        bool isEmpty = itemsListBox.Items.Count == 0;
+        if (isEmpty)
+        {
+            MessageBox.Show(Resources2.ox(828654024), Resources2.ox(828657249), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+        else
+        {
+            bool noPath = pathTextBox.Text.Trim() == string.Empty;
+            if (noPath)
+            {
+                MessageBox.Show(Resources2.ox(828654065), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                bool enabled = enableCheckBox.CheckState == CheckState.Checked;
+                if (enabled)
+                {
+                    bool missingRange = firstComboBox.Text == string.Empty || secondComboBox.Text == string.Empty;
+                    if (missingRange)
+                    {
+                        MessageBox.Show(Resources2.ox(828653615), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
+                }
+                MainForm3.GetInstance().Show();
+            }
+        }
+    }
+
+    private void InitializeDialog()
+    {
+        openFileDialog.CheckFileExists = true;
+        openFileDialog.CheckPathExists = true;
+        openFileDialog.Multiselect = true;
+    }
+
+    private void MainForm2_Closed(object sender, EventArgs e)
+    {
+    }
+}
