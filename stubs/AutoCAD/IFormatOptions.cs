@@ -1,0 +1,13 @@
+// Stand-in declaration of a type of the CAD program's automation interface, with the members the
+// exporter uses. The CAD program is not rebuilt: it is created by its hidden class id, so nothing
+// implements this here.
+public interface IFormatOptions
+{
+	string Format { get; set; }
+
+	object Value { get; }
+
+	double Opacity { get; }
+
+	object Color { get; set; }
+}

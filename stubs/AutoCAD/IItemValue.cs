@@ -1,0 +1,7 @@
+// Stand-in declaration of a type of the CAD program's automation interface, with the members the
+// exporter uses. The CAD program is not rebuilt: it is created by its hidden class id, so nothing
+// implements this here.
+public interface IItemValue
+{
+	IPropertyBag Lookup(int index);
+}
