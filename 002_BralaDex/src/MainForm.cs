@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BralaDex;
 using UpgradeHelpers.Gui;
 using UpgradeStubs;
 

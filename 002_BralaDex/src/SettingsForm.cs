@@ -8,6 +8,7 @@ using UpgradeHelpers.Helpers;
 using Microsoft.VisualBasic.CompilerServices;
 using UpgradeHelpers;
 using UpgradeHelpers.Gui;
+using BralaDex;
 
 internal sealed class SettingsForm : System.Windows.Forms.Form
 {
