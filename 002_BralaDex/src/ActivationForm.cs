@@ -53,7 +53,7 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
 		public string LastMessage = string.Empty;
 		public string StatusText = string.Empty;
 		public string SavedText = string.Empty;
-		private System.Windows.Forms.Label SiteLabel;
+		private System.Windows.Forms.LinkLabel SiteLabel;
 		private System.Windows.Forms.TextBox KeyTextBox;
 
 		public ActivationForm()
@@ -132,7 +132,7 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
             this.PreviewPictureBox = new System.Windows.Forms.PictureBox();
             this.DefaultOptionRadio = new System.Windows.Forms.RadioButton();
             this.SecondOptionRadio = new System.Windows.Forms.RadioButton();
-            this.SiteLabel = new System.Windows.Forms.Label();
+            this.SiteLabel = new System.Windows.Forms.LinkLabel();
             this.KeyTextBox = new System.Windows.Forms.TextBox();
             this.OptionsGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.PreviewPictureBox)).BeginInit();
@@ -311,6 +311,7 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
             this.SiteLabel.Size = new System.Drawing.Size(82, 17);
             this.SiteLabel.TabIndex = 9;
             this.SiteLabel.Text = Resources2.ox(828655265);
+            this.SiteLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.SiteLink_LinkClicked);
             // 
             // KeyTextBox
             // 
