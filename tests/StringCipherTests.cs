@@ -1,3 +1,4 @@
+using System.Security.Cryptography;
 using Xunit;
 
 public class StringCipherTests
@@ -7,6 +8,6 @@ public class StringCipherTests
 	{
 		string secret = StringCipher.Encrypt("+8-:6?", "key one");
 		Assert.Equal("+8-:6?", StringCipher.Decrypt(secret, "key one"));
-		Assert.StartsWith(Resources2.ox(828655876), StringCipher.Decrypt(secret, "key two"));
+		Assert.Throws<CryptographicException>(() => StringCipher.Decrypt(secret, "key two"));
 	}
 }

@@ -70,7 +70,7 @@ public static class StringCipher
         }
         catch (Exception e)
         {
-            getValue = Resources2.ox(828655876) + e.Message;
+            throw new CryptographicException(Resources2.ox(828655876) + e.Message, e);
         }
         return getValue;
     }
