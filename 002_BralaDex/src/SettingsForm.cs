@@ -285,7 +285,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 				{
 					Microsoft.VisualBasic.Conversion.Val(NumberTextBox.Text).ToString()
 				});
-				string[] content = NotesTextBox.Text.Split(Environment.NewLine[0]);
+				string[] content = NotesTextBox.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 				string item;
 				for (int iLine = 0; iLine < content.Length; iLine = iLine + 1)
 				{

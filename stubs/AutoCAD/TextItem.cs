@@ -3,7 +3,7 @@
 // implements this here.
 public interface TextItem
 {
-	string TextString { get; }
+	string TextString { get; set; }
 
 	string PromptString { get; set; }
 

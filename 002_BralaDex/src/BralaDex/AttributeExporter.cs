@@ -287,8 +287,8 @@ namespace BralaDex
 				int lastFile = fileList.Items.Count - 1;
 				attributeRef = null;
 				// fileIndex is the position in the list and is written as the first field of every
-				// row. The import matches rows by a counter that only advances for drawings that
-				// exist, so a missing file shifts the match for every drawing after it.
+				// row. The import matches rows by a counter that advances for every listed drawing,
+				// so a missing file skips only its own rows.
 				for (fileIndex = 0; fileIndex <= lastFile; fileIndex++)
 				{
 					progressBar.Value = Convert.ToInt32(progressBar.Value + 1);
@@ -379,15 +379,14 @@ namespace BralaDex
 													skip = true;
 												}
 											}
-											// layerEntry comes from the block above. When
-											// layerStateList is null but layerList is not, a stale
-											// or null entry from an earlier entity is used here.
+											// The entity's own layer entry is looked up here, so
+											// this filter also holds when layerStateList is null.
 											if (layerList != null)
 											{
 												// An empty layer list means no layer restriction.
 												if (layerList.Items.Count > 0)
 												{
-													if (!SyncSelectedItem(layerList, ((IStatusInfo)layerEntry).Status))
+													if (!SyncSelectedItem(layerList, ((IStatusInfo)FindNodeByName(document, container.Lookup(entityIndex).Layer)).Status))
 													{
 														skip = true;
 													}
@@ -435,7 +434,7 @@ namespace BralaDex
 														// Row key for an attribute entry: file, layout,
 														// entity, prompt and tag, each followed by the
 														// separator. Import reads the translated text from
-														// field 3, and fields 4 and 5 when it adds a copy.
+														// field 5, and fields 3 and 4 when it adds a copy.
 														prefix = Conversion.Str(fileIndex) + Resources2.GetString(828660670) + Conversion.Str(layoutIndex) + Resources2.GetString(828660670) + Conversion.Str(entityIndex) + Resources2.GetString(828660670) + ((TextItem)attributeEntry).PromptString + Resources2.GetString(828660670) + ((TextItem)attributeEntry).TagString + Resources2.GetString(828660670);
 														line = prefix + ((TextItem)attributeEntry).TextString;
 														if (outputFormat == 1)
@@ -643,13 +642,13 @@ namespace BralaDex
 																skip = true;
 															}
 														}
-														// When layerStateList is null, layerEntry may still
-														// hold the entry from an earlier entity.
+														// The attribute's own layer entry is looked up, also
+														// when layerStateList is null.
 														if (layerList != null)
 														{
 															if (layerList.Items.Count > 0)
 															{
-																if (!SyncSelectedItem(layerList, ((IStatusInfo)layerEntry).Status))
+																if (!SyncSelectedItem(layerList, ((IStatusInfo)FindNodeByName(document, attributeRef.Title)).Status))
 																{
 																	skip = true;
 																}
@@ -887,6 +886,12 @@ namespace BralaDex
 			catch (Exception ex)
 			{
 				Log.Error(ex);
+				MessageBox.Show(ex.Message, Resources2.GetString(828661115), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				if (listReader != null)
+				{
+					listReader.Close();
+				}
+				return false;
 			}
 			if (Information.Err().Number != 0)
 			{
@@ -907,11 +912,12 @@ namespace BralaDex
 				{
 					WaitHelper.PumpMessagesFor(15000);
 				}
-				// Missing drawings are reported and skipped without advancing fileIndex, so rows
-				// for later drawings no longer line up with their list position.
+				// Missing drawings are reported and skipped. fileIndex still advances, so rows for
+				// later drawings keep lining up with their list position.
 				if (!File.Exists(drawingPath))
 				{
 					MessageBox.Show(Resources2.GetString(828661145) + drawingPath);
+					fileIndex++;
 				}
 				else
 				{
@@ -935,9 +941,14 @@ namespace BralaDex
 					{
 						rowCount = excelReader.GetRowCount();
 					}
+					else
+					{
+						textReader.Close();
+						textReader = new StreamReader(sourceFile, Encoding.UTF8);
+					}
 					// Every drawing walks all rows of the source and acts only on rows whose first
-					// field equals fileIndex. For text sources the reader is sequential and is
-					// never rewound, so only the first drawing sees the rows.
+					// field equals fileIndex. A text source is read sequentially, so it is opened
+					// again for each drawing.
 					int lastRow = rowCount;
 					for (int rowIndex = 1; rowIndex <= lastRow; rowIndex++)
 					{
@@ -984,23 +995,23 @@ namespace BralaDex
 								if (((IPropertyBag)container.Lookup(entityIndex)).ObjectName == Resources2.GetString(828660640))
 								{
 									attributeEntry = (AttributeEntry)container.Lookup(entityIndex);
-									// Replace mode writes the text into PromptString. Add mode
-									// creates a new attribute at an offset and leaves the original
-									// in place.
+									// Attribute rows carry the text in field 5. Replace mode
+									// writes it into TextString. Add mode creates a new attribute
+									// at an offset and leaves the original in place.
 									if (replaceOption.Checked)
 									{
 										if (ProcessingState.IsProcessing())
 										{
-											fields[3] = fields[3] + Resources2.GetString(828661214);
+											fields[5] = fields[5] + Resources2.GetString(828661214);
 										}
-										fields[3] = RestoreTags(fields[3], ((TextItem)attributeEntry).PromptString);
-										((TextItem)attributeEntry).PromptString = fields[3];
+										fields[5] = RestoreTags(fields[5], ((TextItem)attributeEntry).TextString);
+										((TextItem)attributeEntry).TextString = fields[5];
 									}
 									else
 									{
 										if (ProcessingState.IsProcessing())
 										{
-											fields[3] = fields[3] + Resources2.GetString(828661214);
+											fields[5] = fields[5] + Resources2.GetString(828661214);
 										}
 										// The new text is placed 4 units above the original, or
 										// one text height plus 4 below it. For example, with a Y
@@ -1016,11 +1027,11 @@ namespace BralaDex
 											point[1] = UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue<double>(((Array)((TextItem)attributeEntry).InsertionPoint).GetValue(1), new object[0]) + 4.0;
 										}
 										point[2] = UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue<double>(((Array)((TextItem)attributeEntry).InsertionPoint).GetValue(2), new object[0]);
-										// Tags are restored from PromptString, in the order they
+										// Tags are restored from TextString, in the order they
 										// appear there.
-										fields[3] = RestoreTags(fields[3], ((TextItem)attributeEntry).PromptString);
-										// fields[4] and fields[5] are the prompt and tag from the
-										// export key. They are passed to Add unchanged.
+										fields[5] = RestoreTags(fields[5], ((TextItem)attributeEntry).TextString);
+										// fields[3] and fields[4] are the prompt and tag from the
+										// export key.
 										newAttribute = ((ElementFactory)container).Add(((TextItem)attributeEntry).Height, (StyleKind)((TextItem)attributeEntry).Mode, fields[3], point, fields[4], fields[5]);
 										// The copy either keeps the source colour or is set to
 										// white so that it stands out.
@@ -1175,8 +1186,8 @@ namespace BralaDex
 					}
 					((IReportContainer)document).Refresh();
 					((IReportContainer)document).Refresh(Type.Missing, Type.Missing);
-					// fileIndex advances only for drawings that were opened. The drawing is
-					// refreshed but not saved or closed here.
+					// fileIndex advances once per listed drawing. The drawing is refreshed but not
+					// saved or closed here.
 					fileIndex++;
 				}
 			}
@@ -1423,7 +1434,7 @@ namespace BralaDex
 		/// <summary>
 		/// Settings file next to the executable. Line 1 is the check state, line 2 is the minimum
 		/// length, and every later non-blank line is an exclusion prefix. When the file is missing,
-		/// the ref values are left as they were. A repeated prefix, ignoring case, makes Add throw.
+		/// the ref values are left as they were. A repeated prefix, ignoring case, is kept once.
 		/// Returns false on every path.
 		/// </summary>
 		internal static bool LoadExportSettings(ref CheckState checkState, ref int minLength, OrderedDictionary exclusions)
@@ -1445,7 +1456,7 @@ namespace BralaDex
 				{
 					Application.DoEvents();
 					line = nextLine;
-					if (line.Trim() != "")
+					if (line.Trim() != "" && !exclusions.Contains(line))
 					{
 						exclusions.Add(line, line);
 					}
