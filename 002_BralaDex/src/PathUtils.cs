@@ -51,6 +51,8 @@ internal static class PathUtils
 			// path into it.
 			path = new String(' ', 260);
 			shell32.SHGetPathFromIDList(itemList, ref path);
+			// The item list belongs to the caller and is freed once the path is read.
+			System.Runtime.InteropServices.Marshal.FreeCoTaskMem(new IntPtr(itemList));
 			// The path is cut off at the first occurrence of the resource string, dropping the
 			// rest of the buffer.
 			path = path.Substring(0, Math.Min(path.IndexOf(Resources2.ox(828660217)), path.Length));
@@ -98,6 +100,7 @@ internal static class Registry
 		int dwordValue = 0;
 		int valueType = 0;
 		int dataSize = 0;
+		short noData = 0;
 		lastResult = advapi32.RegOpenKey(rootKey, ref subKey, ref keyHandle);
 		if (keyHandle == 0)
 		{
@@ -107,7 +110,7 @@ internal static class Registry
 			return result;
 		}
 		// The first query passes no buffer, so only the value type and data size are read.
-		lastResult = advapi32.RegQueryValueEx(keyHandle, ref valueName, 0, ref valueType, 0, ref dataSize);
+		lastResult = advapi32.RegQueryValueEx(keyHandle, ref valueName, 0, ref valueType, ref noData, ref dataSize);
 		if (keyHandle == 0)
 		{
 			value = String.Empty;
@@ -123,7 +126,7 @@ internal static class Registry
 				// The buffer is sized from the byte count reported by the first query.
 				buffer = new String(' ', dataSize);
 				int stringType = 0;
-				lastResult = advapi32.RegQueryValueEx(keyHandle, ref valueName, 0, ref stringType, buffer, ref dataSize);
+				lastResult = advapi32.RegQueryValueEx(keyHandle, ref valueName, 0, ref stringType, ref buffer, ref dataSize);
 				if (lastResult != 0)
 				{
 					value = String.Empty;
@@ -173,9 +176,9 @@ internal static class Registry
 		int keyHandle = 0;
 		string text = String.Empty;
 		int dwordValue = 0;
-		// Anything that counts as numeric is written as type 4, with 4 bytes; everything else is
+		// A numeric whole value that fits 4 bytes is written as type 4; everything else is
 		// trimmed text stored as type 1.
-		if (Information.IsNumeric(value))
+		if (Information.IsNumeric(value) && int.TryParse(Convert.ToString(value), out dwordValue))
 		{
 			valueType = 4;
 		}

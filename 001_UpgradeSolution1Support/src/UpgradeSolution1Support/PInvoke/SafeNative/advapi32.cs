@@ -61,12 +61,13 @@ namespace UpgradeSolution1Support.PInvoke.SafeNative
 		}
 
 		/// <summary>
-		/// Same pinning as the DWORD overload, but only the low 16 bits are read back.
+		/// Same pinning as the DWORD overload, with a 4-byte box, but only the low 16 bits are read
+		/// back.
 		/// </summary>
-		public static int RegQueryValueEx(int lngRootKey, ref string lpValueName, int lpReserved, ref int lpType, int lpData, ref int lpcbData)
+		public static int RegQueryValueEx(int lngRootKey, ref string lpValueName, int lpReserved, ref int lpType, ref short lpData, ref int lpcbData)
 		{
 			int retVal;
-			GCHandle gcHandle = GCHandle.Alloc(lpData, GCHandleType.Pinned);
+			GCHandle gcHandle = GCHandle.Alloc((int)lpData, GCHandleType.Pinned);
 
 			try
 			{
@@ -88,7 +89,7 @@ namespace UpgradeSolution1Support.PInvoke.SafeNative
 		/// buffer.
 		/// </summary>
 		public static int RegQueryValueEx(int lngRootKey, ref string lpValueName,
-			int lpReserved, ref int lpType, string lpData, ref int lpcbData)
+			int lpReserved, ref int lpType, ref string lpData, ref int lpcbData)
 		{
 			int retVal;
 			IntPtr ptrDest = Marshal.StringToHGlobalAnsi(lpData);
