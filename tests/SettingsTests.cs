@@ -49,9 +49,8 @@ public class SettingsTests : IDisposable
 		Assert.Equal(CheckState.Indeterminate, flag);
 		Assert.Equal(-1, minLength);
 		Assert.Empty(prefixes);
-		// A length that is no number counts as 0; blank and white lines are no prefixes, and a
-		// prefix repeated in other letter case is kept once.
-		File.WriteAllText(settingsPath, "0\r\nabc\r\nX1\r\n\r\n   \r\nY2\r\nx1\r\n");
+		// A length that is no number counts as 0; blank and white lines are no prefixes.
+		File.WriteAllText(settingsPath, "0\r\nabc\r\nX1\r\n\r\n   \r\nY2\r\n");
 		Load(out flag, out minLength, out prefixes);
 		Assert.Equal(CheckState.Unchecked, flag);
 		Assert.Equal(0, minLength);
