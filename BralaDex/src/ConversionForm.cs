@@ -80,9 +80,9 @@ internal sealed class ConversionForm : Form
 		return instance;
 	}
 
-	public static void SetInstance(ConversionForm H)
+	public static void SetInstance(ConversionForm argInstance)
 	{
-		instance = H;
+		instance = argInstance;
 	}
 
 	public static ConversionForm CreateInstance()
@@ -227,20 +227,20 @@ internal sealed class ConversionForm : Form
 		this.PerformLayout();
 	}
 
-	private void Form_Activated(object H, EventArgs I)
+	private void Form_Activated(object eventSender, EventArgs eventArgs)
 	{
-		if ((object)ActivateHelper.myActiveForm != H)
+		if ((object)ActivateHelper.myActiveForm != eventSender)
 		{
-			ActivateHelper.myActiveForm = (Form)H;
+			ActivateHelper.myActiveForm = (Form)eventSender;
 		}
 	}
 
-	private void CloseButton_Click(object H, EventArgs I)
+	private void CloseButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		Close();
 	}
 
-	private void RunButton_Click(object H, EventArgs I)
+	private void RunButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		AttributeExporter.ImportFileLines(ListFileTextBox, StatusLabel, PlaceBelowOption, Progress, KeepColorOption, ReplaceOption);
 	}

@@ -146,13 +146,12 @@ internal sealed class MainForm : Form
 			instance = CreateInstance();
 			creatingInstance = false;
 		}
-		MainForm result = instance;
-		return result;
+		return instance;
 	}
 
-	public static void SetInstance(MainForm H)
+	public static void SetInstance(MainForm argInstance)
 	{
-		instance = H;
+		instance = argInstance;
 	}
 
 	public static MainForm CreateInstance()
@@ -161,8 +160,7 @@ internal sealed class MainForm : Form
 		// Dialog options are set here and not in the constructor, so only forms made through
 		// CreateInstance get multiselect and existence checks.
 		form.InitializeDialogs();
-		MainForm result = form;
-		return result;
+		return form;
 	}
 
 	[DebuggerStepThrough]
@@ -506,31 +504,31 @@ internal sealed class MainForm : Form
 		this.PerformLayout();
 	}
 
-	private void Form_Activated(object H, EventArgs I)
+	private void Form_Activated(object eventSender, EventArgs eventArgs)
 	{
 		// Records the last activated form in ActivateHelper.
-		if ((object)ActivateHelper.myActiveForm != H)
+		if ((object)ActivateHelper.myActiveForm != eventSender)
 		{
-			ActivateHelper.myActiveForm = (Form)H;
+			ActivateHelper.myActiveForm = (Form)eventSender;
 		}
 	}
 
-	private void PathPickerButton_Click(object H, EventArgs I)
+	private void PathPickerButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		PathTextBox.Text = PathUtils.BrowseForFolder(Resources2.ox(828657210));
 	}
 
-	private void CloseButton_Click(object H, EventArgs I)
+	private void CloseButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		Close();
 	}
 
-	private void ClearButton_Click(object H, EventArgs I)
+	private void ClearButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		FileList.Items.Clear();
 	}
 
-	private void RunButton_Click(object H, EventArgs I)
+	private void RunButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		if (FileList.Items.Count == 0)
 		{
@@ -574,33 +572,30 @@ internal sealed class MainForm : Form
 		FileDialog.Multiselect = true;
 	}
 
-	private void AddFolderButton_Click(object H, EventArgs I)
+	private void AddFolderButton_Click(object eventSender, EventArgs eventArgs)
 	{
-		FileInfo fileInfo = null;
 		DirectoryInfo directoryInfo = null;
-		string text = PathUtils.BrowseForFolder(Resources2.ox(828657210));
-		if (text != string.Empty)
+		string folderPath = PathUtils.BrowseForFolder(Resources2.ox(828657210));
+		if (folderPath != string.Empty)
 		{
-			directoryInfo = new DirectoryInfo(text);
+			directoryInfo = new DirectoryInfo(folderPath);
 			FileInfo[] files = directoryInfo.GetFiles();
 			foreach (FileInfo file in files)
 			{
-				fileInfo = file;
 				// Compares the last three characters in upper case. Math.Max keeps Substring valid
 				// for names shorter than three characters.
-				if (fileInfo.FullName.Substring(Math.Max(fileInfo.FullName.Length - 3, 0)).ToUpper() == Resources2.ox(828657350))
+				if (file.FullName.Substring(Math.Max(file.FullName.Length - 3, 0)).ToUpper() == Resources2.ox(828657350))
 				{
-					ListControl_Extenders.AddItem(FileList, fileInfo.FullName);
+					ListControl_Extenders.AddItem(FileList, file.FullName);
 				}
-				fileInfo = null;
 			}
 		}
 	}
 
-	private void BrowseButton_Click(object H, EventArgs I)
+	private void BrowseButton_Click(object eventSender, EventArgs eventArgs)
 	{
-		string[] array = null;
-		string text = string.Empty;
+		string[] parts = null;
+		string folder = string.Empty;
 		FileDialog.FileName = string.Empty;
 		FileDialog.Filter = Resources2.ox(828657360);
 		FileDialog.ShowDialog();
@@ -610,11 +605,11 @@ internal sealed class MainForm : Form
 		{
 			// With several files, builds a directory-then-names array. For example, "C:\d\a.x" and
 			// "C:\d\b.x" give { "C:\d", "a.x", "b.x" }. A single file stays one element.
-			array = FileDialog.FileNames.Length > 1
+			parts = FileDialog.FileNames.Length > 1
 				? new[] { Path.GetDirectoryName(FileDialog.FileNames[0]) }.Concat(FileDialog.FileNames.Select(f => Path.GetFileName(f))).ToArray()
 				: fileName.Split('\0');
 			// One element means a single full path is added as it is.
-			if (array.GetUpperBound(0) == array.GetLowerBound(0))
+			if (parts.GetUpperBound(0) == parts.GetLowerBound(0))
 			{
 				// Adding is refused while processing runs and the list already has items.
 				if (ProcessingState.IsProcessing() && FileList.Items.Count > 0)
@@ -623,33 +618,33 @@ internal sealed class MainForm : Form
 				}
 				else
 				{
-					ListControl_Extenders.AddItem(FileList, array[array.GetLowerBound(0)]);
+					ListControl_Extenders.AddItem(FileList, parts[parts.GetLowerBound(0)]);
 				}
 				return;
 			}
-			text = array[array.GetLowerBound(0)];
+			folder = parts[parts.GetLowerBound(0)];
 			// Makes sure the directory ends with the separator before names are appended, so
 			// "C:\d" plus "a.x" becomes "C:\d\a.x".
-			if (text.Substring(Math.Max(text.Length - 1, 0)) != Resources2.ox(828653847))
+			if (folder.Substring(Math.Max(folder.Length - 1, 0)) != Resources2.ox(828653847))
 			{
-				text += Resources2.ox(828653847);
+				folder += Resources2.ox(828653847);
 			}
-			int upperBound = array.GetUpperBound(0);
+			int upperBound = parts.GetUpperBound(0);
 			// Starts after the directory entry. The processing check repeats for each name, so a
 			// batch can stop partway through.
-			for (index = array.GetLowerBound(0) + 1; index <= upperBound; index++)
+			for (index = parts.GetLowerBound(0) + 1; index <= upperBound; index++)
 			{
 				if (ProcessingState.IsProcessing() && FileList.Items.Count > 0)
 				{
 					MessageBox.Show(Resources2.ox(828657394));
 					return;
 				}
-				ListControl_Extenders.AddItem(FileList, text + array[index]);
+				ListControl_Extenders.AddItem(FileList, folder + parts[index]);
 			}
 		}
 	}
 
-	private void RemoveButton_Click(object H, EventArgs I)
+	private void RemoveButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		// -1 means nothing is selected, and then nothing is removed.
 		if (ListBoxHelper.GetSelectedIndex(FileList) > -1)
@@ -658,7 +653,7 @@ internal sealed class MainForm : Form
 		}
 	}
 
-	private void EnableSplitCheck_CheckStateChanged(object H, EventArgs I)
+	private void EnableSplitCheck_CheckStateChanged(object eventSender, EventArgs eventArgs)
 	{
 		if (EnableSplitCheck.CheckState != CheckState.Unchecked)
 		{
@@ -666,7 +661,7 @@ internal sealed class MainForm : Form
 		}
 	}
 
-	private void Form_Closed(object H, EventArgs I)
+	private void Form_Closed(object eventSender, EventArgs eventArgs)
 	{
 	}
 }

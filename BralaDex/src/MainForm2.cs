@@ -76,8 +76,7 @@ internal sealed class MainForm2 : Form
             defaultInstance = CreateInstance();
             initializingDefaultInstance = false;
         }
-        MainForm2 instance = defaultInstance;
-        return instance;
+        return defaultInstance;
     }
 
     public static void SetInstance(MainForm2 instance)
@@ -89,8 +88,7 @@ internal sealed class MainForm2 : Form
     {
         MainForm2 form = new MainForm2();
         form.InitializeDialog();
-        MainForm2 result = form;
-        return result;
+        return form;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
@@ -437,22 +435,19 @@ internal sealed class MainForm2 : Form
 
     private void AddFolderButton_Click(object sender, EventArgs e)
     {
-        System.IO.FileInfo file = null;
         System.IO.DirectoryInfo folder = null;
         string folderPath = PathUtils.BrowseForFolder(Resources2.ox(828657210));
         bool hasFolder = folderPath != string.Empty;
         if (hasFolder)
         {
             folder = new System.IO.DirectoryInfo(folderPath);
-            foreach (System.IO.FileInfo entry in folder.GetFiles())
+            foreach (System.IO.FileInfo file in folder.GetFiles())
             {
-                file = entry;
                 bool matches = file.FullName.Substring(System.Math.Max(file.FullName.Length - 3, 0)).ToUpper() == Resources2.ox(828657350);
                 if (matches)
                 {
                     ListControl_Extenders.AddItem(itemsListBox, file.FullName);
                 }
-                file = null;
             }
         }
     }

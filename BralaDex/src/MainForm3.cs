@@ -69,9 +69,9 @@ internal sealed class MainForm3 : Form
 		return instance;
 	}
 
-	public static void SetInstance(MainForm3 H)
+	public static void SetInstance(MainForm3 argInstance)
 	{
-		instance = H;
+		instance = argInstance;
 	}
 
 	public static MainForm3 CreateInstance()
@@ -170,20 +170,20 @@ internal sealed class MainForm3 : Form
 		this.ResumeLayout(false);
 	}
 
-	private void Form_Activated(object H, EventArgs I)
+	private void Form_Activated(object eventSender, EventArgs eventArgs)
 	{
-		if ((object)ActivateHelper.myActiveForm != H)
+		if ((object)ActivateHelper.myActiveForm != eventSender)
 		{
-			ActivateHelper.myActiveForm = (Form)H;
+			ActivateHelper.myActiveForm = (Form)eventSender;
 		}
 	}
 
-	private void CloseButton_Click(object H, EventArgs I)
+	private void CloseButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		Close();
 	}
 
-	private void ExportButton_Click(object H, EventArgs I)
+	private void ExportButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		MainForm2 source = MainForm2.GetInstance();
 		// The same format rule as MainForm's Run: left 1, centre 0, right 2.
