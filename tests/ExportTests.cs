@@ -49,17 +49,17 @@ public class ExportTests
 		source.Show();
 		ListControl_Extenders.AddItem(source.itemsListBox, "a.dwg");
 		source.pathTextBox.Text = Path.GetTempPath();
-		source.enableCheckBox.Checked = true;
-		source.firstComboBox.Text = "en";
-		source.secondComboBox.Text = "de";
+		source.languageCheckBox.Checked = true;
+		source.sourceLanguageComboBox.Text = "en";
+		source.targetLanguageComboBox.Text = "de";
 		source.runButton.PerformClick();
 		MainForm3 options = MainForm3.GetInstance();
 		Assert.True(options.Visible);
 		// The exporter itself refuses an incomplete language pair of MainForm2.
-		source.secondComboBox.Text = string.Empty;
+		source.targetLanguageComboBox.Text = string.Empty;
 		Assert.Equal(new[] { Resources2.GetString(828653615) }, MessageBoxes.CloseDuring(options.ExportButton.PerformClick));
 		Assert.Equal(string.Empty, options.StatusLabel.Text);
-		source.enableCheckBox.Checked = false;
+		source.languageCheckBox.Checked = false;
 		Assert.Throws<FormatException>(() => options.ExportButton.PerformClick());
 		Assert.Equal(Resources2.GetString(828659807), options.StatusLabel.Text);
 		options.Close();

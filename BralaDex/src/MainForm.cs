@@ -26,17 +26,17 @@ internal sealed class MainForm : Form
 
 	public ProgressBar Progress;
 
-	public RadioButton SecondModeOption;
+	public RadioButton TextFormatOption;
 
-	public RadioButton DefaultModeOption;
+	public RadioButton ExcelFormatOption;
 
-	public RadioButton FirstModeOption;
+	public RadioButton WordFormatOption;
 
-	public CheckBox EnableSplitCheck;
+	public CheckBox LanguageCheck;
 
-	public ComboBox RightOptionCombo;
+	public ComboBox TargetLanguageCombo;
 
-	public ComboBox LeftOptionCombo;
+	public ComboBox SourceLanguageCombo;
 
 	public ListBox FileList;
 
@@ -62,9 +62,9 @@ internal sealed class MainForm : Form
 
 	public Label StatusLabel;
 
-	public Label RightComboLabel;
+	public Label TargetLanguageLabel;
 
-	public Label LeftComboLabel;
+	public Label SourceLanguageLabel;
 
 	public Label ResultLabel;
 
@@ -170,12 +170,12 @@ internal sealed class MainForm : Form
 		ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(MainForm));
 		this.HelpToolTip = new ToolTip(this.components);
 		this.Progress = new ProgressBar();
-		this.SecondModeOption = new RadioButton();
-		this.DefaultModeOption = new RadioButton();
-		this.FirstModeOption = new RadioButton();
-		this.EnableSplitCheck = new CheckBox();
-		this.RightOptionCombo = new ComboBox();
-		this.LeftOptionCombo = new ComboBox();
+		this.TextFormatOption = new RadioButton();
+		this.ExcelFormatOption = new RadioButton();
+		this.WordFormatOption = new RadioButton();
+		this.LanguageCheck = new CheckBox();
+		this.TargetLanguageCombo = new ComboBox();
+		this.SourceLanguageCombo = new ComboBox();
 		this.FileList = new ListBox();
 		this.BrowseButton = new Button();
 		this.AddFolderButton = new Button();
@@ -188,8 +188,8 @@ internal sealed class MainForm : Form
 		this.FileDialog = new OpenFileDialog();
 		this.CommonDialogControl = new AxMSComDlg_AxCommonDialog();
 		this.StatusLabel = new Label();
-		this.RightComboLabel = new Label();
-		this.LeftComboLabel = new Label();
+		this.TargetLanguageLabel = new Label();
+		this.SourceLanguageLabel = new Label();
 		this.ResultLabel = new Label();
 		this.InstructionLabel = new Label();
 		this.ListBoxTools = new ListBoxHelper(this.components);
@@ -202,60 +202,60 @@ internal sealed class MainForm : Form
 		this.Progress.Name = Resources2.ox(828656374);
 		this.Progress.Size = new Size(780, 41);
 		this.Progress.TabIndex = 20;
-		this.SecondModeOption.AllowDrop = true;
-		this.SecondModeOption.BackColor = SystemColors.Control;
-		this.SecondModeOption.ForeColor = SystemColors.ControlText;
-		this.SecondModeOption.Location = new Point(267, 305);
-		this.SecondModeOption.Margin = new Padding(4);
-		this.SecondModeOption.Name = Resources2.ox(828656912);
-		this.SecondModeOption.RightToLeft = RightToLeft.No;
-		this.SecondModeOption.Size = new Size(119, 31);
-		this.SecondModeOption.TabIndex = 10;
-		this.SecondModeOption.Text = Resources2.ox(828656805);
-		this.SecondModeOption.UseVisualStyleBackColor = false;
-		this.DefaultModeOption.AllowDrop = true;
-		this.DefaultModeOption.BackColor = SystemColors.Control;
-		this.DefaultModeOption.Checked = true;
-		this.DefaultModeOption.ForeColor = SystemColors.ControlText;
-		this.DefaultModeOption.Location = new Point(139, 305);
-		this.DefaultModeOption.Margin = new Padding(4);
-		this.DefaultModeOption.Name = Resources2.ox(828656928);
-		this.DefaultModeOption.RightToLeft = RightToLeft.No;
-		this.DefaultModeOption.Size = new Size(119, 31);
-		this.DefaultModeOption.TabIndex = 19;
-		this.DefaultModeOption.TabStop = true;
-		this.DefaultModeOption.Text = Resources2.ox(828656815);
-		this.DefaultModeOption.UseVisualStyleBackColor = false;
-		this.FirstModeOption.AllowDrop = true;
-		this.FirstModeOption.BackColor = SystemColors.Control;
-		this.FirstModeOption.ForeColor = SystemColors.ControlText;
-		this.FirstModeOption.Location = new Point(11, 305);
-		this.FirstModeOption.Margin = new Padding(4);
-		this.FirstModeOption.Name = Resources2.ox(828656947);
-		this.FirstModeOption.RightToLeft = RightToLeft.No;
-		this.FirstModeOption.Size = new Size(119, 31);
-		this.FirstModeOption.TabIndex = 18;
-		this.FirstModeOption.Text = Resources2.ox(828656830);
-		this.FirstModeOption.UseVisualStyleBackColor = false;
-		this.EnableSplitCheck.AllowDrop = true;
-		this.EnableSplitCheck.BackColor = SystemColors.Control;
-		this.EnableSplitCheck.Enabled = false;
-		this.EnableSplitCheck.ForeColor = SystemColors.ControlText;
-		this.EnableSplitCheck.Location = new Point(11, 453);
-		this.EnableSplitCheck.Margin = new Padding(4);
-		this.EnableSplitCheck.Name = Resources2.ox(828656965);
-		this.EnableSplitCheck.RightToLeft = RightToLeft.No;
-		this.EnableSplitCheck.Size = new Size(129, 31);
-		this.EnableSplitCheck.TabIndex = 16;
-		this.EnableSplitCheck.Text = Resources2.ox(828656844);
-		this.EnableSplitCheck.UseVisualStyleBackColor = false;
-		this.EnableSplitCheck.CheckStateChanged += new EventHandler(this.EnableSplitCheck_CheckStateChanged);
-		this.RightOptionCombo.AllowDrop = true;
-		this.RightOptionCombo.BackColor = SystemColors.Window;
-		this.RightOptionCombo.Enabled = false;
-		this.RightOptionCombo.ForeColor = SystemColors.WindowText;
-		this.ListControlTools.SetItemData(this.RightOptionCombo, new int[5]);
-		this.RightOptionCombo.Items.AddRange(new object[5]
+		this.TextFormatOption.AllowDrop = true;
+		this.TextFormatOption.BackColor = SystemColors.Control;
+		this.TextFormatOption.ForeColor = SystemColors.ControlText;
+		this.TextFormatOption.Location = new Point(267, 305);
+		this.TextFormatOption.Margin = new Padding(4);
+		this.TextFormatOption.Name = Resources2.ox(828656912);
+		this.TextFormatOption.RightToLeft = RightToLeft.No;
+		this.TextFormatOption.Size = new Size(119, 31);
+		this.TextFormatOption.TabIndex = 10;
+		this.TextFormatOption.Text = Resources2.ox(828656805);
+		this.TextFormatOption.UseVisualStyleBackColor = false;
+		this.ExcelFormatOption.AllowDrop = true;
+		this.ExcelFormatOption.BackColor = SystemColors.Control;
+		this.ExcelFormatOption.Checked = true;
+		this.ExcelFormatOption.ForeColor = SystemColors.ControlText;
+		this.ExcelFormatOption.Location = new Point(139, 305);
+		this.ExcelFormatOption.Margin = new Padding(4);
+		this.ExcelFormatOption.Name = Resources2.ox(828656928);
+		this.ExcelFormatOption.RightToLeft = RightToLeft.No;
+		this.ExcelFormatOption.Size = new Size(119, 31);
+		this.ExcelFormatOption.TabIndex = 19;
+		this.ExcelFormatOption.TabStop = true;
+		this.ExcelFormatOption.Text = Resources2.ox(828656815);
+		this.ExcelFormatOption.UseVisualStyleBackColor = false;
+		this.WordFormatOption.AllowDrop = true;
+		this.WordFormatOption.BackColor = SystemColors.Control;
+		this.WordFormatOption.ForeColor = SystemColors.ControlText;
+		this.WordFormatOption.Location = new Point(11, 305);
+		this.WordFormatOption.Margin = new Padding(4);
+		this.WordFormatOption.Name = Resources2.ox(828656947);
+		this.WordFormatOption.RightToLeft = RightToLeft.No;
+		this.WordFormatOption.Size = new Size(119, 31);
+		this.WordFormatOption.TabIndex = 18;
+		this.WordFormatOption.Text = Resources2.ox(828656830);
+		this.WordFormatOption.UseVisualStyleBackColor = false;
+		this.LanguageCheck.AllowDrop = true;
+		this.LanguageCheck.BackColor = SystemColors.Control;
+		this.LanguageCheck.Enabled = false;
+		this.LanguageCheck.ForeColor = SystemColors.ControlText;
+		this.LanguageCheck.Location = new Point(11, 453);
+		this.LanguageCheck.Margin = new Padding(4);
+		this.LanguageCheck.Name = Resources2.ox(828656965);
+		this.LanguageCheck.RightToLeft = RightToLeft.No;
+		this.LanguageCheck.Size = new Size(129, 31);
+		this.LanguageCheck.TabIndex = 16;
+		this.LanguageCheck.Text = Resources2.ox(828656844);
+		this.LanguageCheck.UseVisualStyleBackColor = false;
+		this.LanguageCheck.CheckStateChanged += new EventHandler(this.LanguageCheck_CheckStateChanged);
+		this.TargetLanguageCombo.AllowDrop = true;
+		this.TargetLanguageCombo.BackColor = SystemColors.Window;
+		this.TargetLanguageCombo.Enabled = false;
+		this.TargetLanguageCombo.ForeColor = SystemColors.WindowText;
+		this.ListControlTools.SetItemData(this.TargetLanguageCombo, new int[5]);
+		this.TargetLanguageCombo.Items.AddRange(new object[5]
 		{
 			Resources2.ox(828656865),
 			Resources2.ox(828656880),
@@ -263,18 +263,18 @@ internal sealed class MainForm : Form
 			Resources2.ox(828657418),
 			Resources2.ox(828657433)
 		});
-		this.RightOptionCombo.Location = new Point(512, 453);
-		this.RightOptionCombo.Margin = new Padding(4);
-		this.RightOptionCombo.Name = Resources2.ox(828656982);
-		this.RightOptionCombo.RightToLeft = RightToLeft.No;
-		this.RightOptionCombo.Size = new Size(149, 24);
-		this.RightOptionCombo.TabIndex = 13;
-		this.LeftOptionCombo.AllowDrop = true;
-		this.LeftOptionCombo.BackColor = SystemColors.Window;
-		this.LeftOptionCombo.Enabled = false;
-		this.LeftOptionCombo.ForeColor = SystemColors.WindowText;
-		this.ListControlTools.SetItemData(this.LeftOptionCombo, new int[5]);
-		this.LeftOptionCombo.Items.AddRange(new object[5]
+		this.TargetLanguageCombo.Location = new Point(512, 453);
+		this.TargetLanguageCombo.Margin = new Padding(4);
+		this.TargetLanguageCombo.Name = Resources2.ox(828656982);
+		this.TargetLanguageCombo.RightToLeft = RightToLeft.No;
+		this.TargetLanguageCombo.Size = new Size(149, 24);
+		this.TargetLanguageCombo.TabIndex = 13;
+		this.SourceLanguageCombo.AllowDrop = true;
+		this.SourceLanguageCombo.BackColor = SystemColors.Window;
+		this.SourceLanguageCombo.Enabled = false;
+		this.SourceLanguageCombo.ForeColor = SystemColors.WindowText;
+		this.ListControlTools.SetItemData(this.SourceLanguageCombo, new int[5]);
+		this.SourceLanguageCombo.Items.AddRange(new object[5]
 		{
 			Resources2.ox(828656865),
 			Resources2.ox(828656880),
@@ -282,12 +282,12 @@ internal sealed class MainForm : Form
 			Resources2.ox(828657418),
 			Resources2.ox(828657433)
 		});
-		this.LeftOptionCombo.Location = new Point(267, 453);
-		this.LeftOptionCombo.Margin = new Padding(4);
-		this.LeftOptionCombo.Name = Resources2.ox(828657001);
-		this.LeftOptionCombo.RightToLeft = RightToLeft.No;
-		this.LeftOptionCombo.Size = new Size(149, 24);
-		this.LeftOptionCombo.TabIndex = 12;
+		this.SourceLanguageCombo.Location = new Point(267, 453);
+		this.SourceLanguageCombo.Margin = new Padding(4);
+		this.SourceLanguageCombo.Name = Resources2.ox(828657001);
+		this.SourceLanguageCombo.RightToLeft = RightToLeft.No;
+		this.SourceLanguageCombo.Size = new Size(149, 24);
+		this.SourceLanguageCombo.TabIndex = 12;
 		this.FileList.AllowDrop = true;
 		this.FileList.BackColor = SystemColors.Window;
 		this.FileList.ForeColor = SystemColors.WindowText;
@@ -421,26 +421,26 @@ internal sealed class MainForm : Form
 		this.StatusLabel.Size = new Size(705, 31);
 		this.StatusLabel.TabIndex = 17;
 		this.StatusLabel.Text = Resources2.ox(828657544);
-		this.RightComboLabel.AllowDrop = true;
-		this.RightComboLabel.BackColor = SystemColors.Control;
-		this.RightComboLabel.ForeColor = SystemColors.ControlText;
-		this.RightComboLabel.Location = new Point(448, 453);
-		this.RightComboLabel.Margin = new Padding(4, 0, 4, 0);
-		this.RightComboLabel.Name = Resources2.ox(828656571);
-		this.RightComboLabel.RightToLeft = RightToLeft.No;
-		this.RightComboLabel.Size = new Size(44, 21);
-		this.RightComboLabel.TabIndex = 15;
-		this.RightComboLabel.Text = Resources2.ox(828657570);
-		this.LeftComboLabel.AllowDrop = true;
-		this.LeftComboLabel.BackColor = SystemColors.Control;
-		this.LeftComboLabel.ForeColor = SystemColors.ControlText;
-		this.LeftComboLabel.Location = new Point(213, 453);
-		this.LeftComboLabel.Margin = new Padding(4, 0, 4, 0);
-		this.LeftComboLabel.Name = Resources2.ox(828656584);
-		this.LeftComboLabel.RightToLeft = RightToLeft.No;
-		this.LeftComboLabel.Size = new Size(44, 21);
-		this.LeftComboLabel.TabIndex = 14;
-		this.LeftComboLabel.Text = Resources2.ox(828657579);
+		this.TargetLanguageLabel.AllowDrop = true;
+		this.TargetLanguageLabel.BackColor = SystemColors.Control;
+		this.TargetLanguageLabel.ForeColor = SystemColors.ControlText;
+		this.TargetLanguageLabel.Location = new Point(448, 453);
+		this.TargetLanguageLabel.Margin = new Padding(4, 0, 4, 0);
+		this.TargetLanguageLabel.Name = Resources2.ox(828656571);
+		this.TargetLanguageLabel.RightToLeft = RightToLeft.No;
+		this.TargetLanguageLabel.Size = new Size(44, 21);
+		this.TargetLanguageLabel.TabIndex = 15;
+		this.TargetLanguageLabel.Text = Resources2.ox(828657570);
+		this.SourceLanguageLabel.AllowDrop = true;
+		this.SourceLanguageLabel.BackColor = SystemColors.Control;
+		this.SourceLanguageLabel.ForeColor = SystemColors.ControlText;
+		this.SourceLanguageLabel.Location = new Point(213, 453);
+		this.SourceLanguageLabel.Margin = new Padding(4, 0, 4, 0);
+		this.SourceLanguageLabel.Name = Resources2.ox(828656584);
+		this.SourceLanguageLabel.RightToLeft = RightToLeft.No;
+		this.SourceLanguageLabel.Size = new Size(44, 21);
+		this.SourceLanguageLabel.TabIndex = 14;
+		this.SourceLanguageLabel.Text = Resources2.ox(828657579);
 		this.ResultLabel.AllowDrop = true;
 		this.ResultLabel.BackColor = SystemColors.Control;
 		this.ResultLabel.ForeColor = SystemColors.ControlText;
@@ -467,12 +467,12 @@ internal sealed class MainForm : Form
 		this.BackColor = SystemColors.Control;
 		base.ClientSize = new Size(807, 618);
 		base.Controls.Add(this.Progress);
-		base.Controls.Add(this.SecondModeOption);
-		base.Controls.Add(this.DefaultModeOption);
-		base.Controls.Add(this.FirstModeOption);
-		base.Controls.Add(this.EnableSplitCheck);
-		base.Controls.Add(this.RightOptionCombo);
-		base.Controls.Add(this.LeftOptionCombo);
+		base.Controls.Add(this.TextFormatOption);
+		base.Controls.Add(this.ExcelFormatOption);
+		base.Controls.Add(this.WordFormatOption);
+		base.Controls.Add(this.LanguageCheck);
+		base.Controls.Add(this.TargetLanguageCombo);
+		base.Controls.Add(this.SourceLanguageCombo);
 		base.Controls.Add(this.FileList);
 		base.Controls.Add(this.BrowseButton);
 		base.Controls.Add(this.AddFolderButton);
@@ -483,8 +483,8 @@ internal sealed class MainForm : Form
 		base.Controls.Add(this.PathTextBox);
 		base.Controls.Add(this.PathPickerButton);
 		base.Controls.Add(this.StatusLabel);
-		base.Controls.Add(this.RightComboLabel);
-		base.Controls.Add(this.LeftComboLabel);
+		base.Controls.Add(this.TargetLanguageLabel);
+		base.Controls.Add(this.SourceLanguageLabel);
 		base.Controls.Add(this.ResultLabel);
 		base.Controls.Add(this.InstructionLabel);
 		base.FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -541,28 +541,28 @@ internal sealed class MainForm : Form
 			MessageBox.Show(Resources2.ox(828657265), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			return;
 		}
-		// The left and right options are only required when splitting is checked.
-		if (EnableSplitCheck.CheckState == CheckState.Checked && (LeftOptionCombo.Text == string.Empty || RightOptionCombo.Text == string.Empty))
+		// The source and target languages are only required when the language box is checked.
+		if (LanguageCheck.CheckState == CheckState.Checked && (SourceLanguageCombo.Text == string.Empty || TargetLanguageCombo.Text == string.Empty))
 		{
 			MessageBox.Show(Resources2.ox(828657320), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			return;
 		}
-		// The checks run in order and a later one overwrites an earlier one, so mode is 0, 1 or 2,
-		// and 0 when no option is checked.
-		int mode = 0;
-		if (FirstModeOption.Checked)
+		// The checks run in order and a later one overwrites an earlier one, so outputFormat is 0
+		// (Excel), 1 (Word) or 2 (text), and 0 when no option is checked.
+		int outputFormat = 0;
+		if (WordFormatOption.Checked)
 		{
-			mode = 1;
+			outputFormat = 1;
 		}
-		if (DefaultModeOption.Checked)
+		if (ExcelFormatOption.Checked)
 		{
-			mode = 0;
+			outputFormat = 0;
 		}
-		if (SecondModeOption.Checked)
+		if (TextFormatOption.Checked)
 		{
-			mode = 2;
+			outputFormat = 2;
 		}
-		AttributeExporter.ExportListItems(FileList, PathTextBox, LeftOptionCombo, RightOptionCombo, Progress, EnableSplitCheck, ResultLabel, mode, null, null, null, null);
+		AttributeExporter.ExportListItems(FileList, PathTextBox, SourceLanguageCombo, TargetLanguageCombo, Progress, LanguageCheck, ResultLabel, outputFormat, null, null, null, null);
 	}
 
 	private void InitializeDialogs()
@@ -653,11 +653,11 @@ internal sealed class MainForm : Form
 		}
 	}
 
-	private void EnableSplitCheck_CheckStateChanged(object eventSender, EventArgs eventArgs)
+	private void LanguageCheck_CheckStateChanged(object eventSender, EventArgs eventArgs)
 	{
-		if (EnableSplitCheck.CheckState != CheckState.Unchecked)
+		if (LanguageCheck.CheckState != CheckState.Unchecked)
 		{
-			EnableSplitCheck.CheckState = CheckState.Unchecked;
+			LanguageCheck.CheckState = CheckState.Unchecked;
 		}
 	}
 

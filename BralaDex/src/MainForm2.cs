@@ -14,10 +14,10 @@ internal sealed class MainForm2 : Form
     private static bool initializingDefaultInstance;
     private IContainer components;
     public ToolTip toolTip;
-    public RadioButton optionRight;
-    public RadioButton optionCenter;
-    public RadioButton optionLeft;
-    public Button copyPathButton;
+    public RadioButton textFormatOption;
+    public RadioButton excelFormatOption;
+    public RadioButton wordFormatOption;
+    public Button pathPickerButton;
     public TextBox pathTextBox;
     public Button runButton;
     public Button closeButton;
@@ -26,16 +26,16 @@ internal sealed class MainForm2 : Form
     public Button addFolderButton;
     public Button addFilesButton;
     public ListBox itemsListBox;
-    public ComboBox firstComboBox;
-    public ComboBox secondComboBox;
-    public CheckBox enableCheckBox;
+    public ComboBox sourceLanguageComboBox;
+    public ComboBox targetLanguageComboBox;
+    public CheckBox languageCheckBox;
     public OpenFileDialog openFileDialog;
     public AxMSComDlg_AxCommonDialog comDialog;
     public Label titleLabel;
     public Label promptLabel;
     public Label hintLabel;
-    public Label firstLabel;
-    public Label secondLabel;
+    public Label sourceLanguageLabel;
+    public Label targetLanguageLabel;
     public ListControlHelper listControlHelper;
     public ListBoxHelper listBoxHelper;
 
@@ -96,10 +96,10 @@ internal sealed class MainForm2 : Form
     {
         components = new System.ComponentModel.Container();
         toolTip = new ToolTip(components);
-        optionRight = new RadioButton();
-        optionCenter = new RadioButton();
-        optionLeft = new RadioButton();
-        copyPathButton = new Button();
+        textFormatOption = new RadioButton();
+        excelFormatOption = new RadioButton();
+        wordFormatOption = new RadioButton();
+        pathPickerButton = new Button();
         pathTextBox = new TextBox();
         runButton = new Button();
         closeButton = new Button();
@@ -108,69 +108,69 @@ internal sealed class MainForm2 : Form
         addFolderButton = new Button();
         addFilesButton = new Button();
         itemsListBox = new ListBox();
-        firstComboBox = new ComboBox();
-        secondComboBox = new ComboBox();
-        enableCheckBox = new CheckBox();
+        sourceLanguageComboBox = new ComboBox();
+        targetLanguageComboBox = new ComboBox();
+        languageCheckBox = new CheckBox();
         openFileDialog = new OpenFileDialog();
         comDialog = new AxMSComDlg_AxCommonDialog();
         titleLabel = new Label();
         promptLabel = new Label();
         hintLabel = new Label();
-        firstLabel = new Label();
-        secondLabel = new Label();
+        sourceLanguageLabel = new Label();
+        targetLanguageLabel = new Label();
         listControlHelper = new ListControlHelper(components);
         listBoxHelper = new ListBoxHelper(components);
         ((System.ComponentModel.ISupportInitialize)(listControlHelper)).BeginInit();
         SuspendLayout();
-        optionRight.AllowDrop = true;
-        optionRight.BackColor = SystemColors.Control;
-        optionRight.ForeColor = SystemColors.ControlText;
-        optionRight.Location = new Point(267, 305);
-        optionRight.Margin = new Padding(4);
-        optionRight.Name = Resources2.ox(828656912);
-        optionRight.RightToLeft = RightToLeft.No;
-        optionRight.Size = new Size(119, 31);
-        optionRight.TabIndex = 19;
-        optionRight.Text = Resources2.ox(828656805);
-        optionRight.UseVisualStyleBackColor = false;
-        optionCenter.AllowDrop = true;
-        optionCenter.BackColor = SystemColors.Control;
-        optionCenter.Checked = true;
-        optionCenter.ForeColor = SystemColors.ControlText;
-        optionCenter.Location = new Point(139, 305);
-        optionCenter.Margin = new Padding(4);
-        optionCenter.Name = Resources2.ox(828656928);
-        optionCenter.RightToLeft = RightToLeft.No;
-        optionCenter.Size = new Size(119, 31);
-        optionCenter.TabIndex = 18;
-        optionCenter.TabStop = true;
-        optionCenter.Text = Resources2.ox(828656815);
-        optionCenter.UseVisualStyleBackColor = false;
-        optionLeft.AllowDrop = true;
-        optionLeft.BackColor = SystemColors.Control;
-        optionLeft.ForeColor = SystemColors.ControlText;
-        optionLeft.Location = new Point(11, 305);
-        optionLeft.Margin = new Padding(4);
-        optionLeft.Name = Resources2.ox(828656947);
-        optionLeft.RightToLeft = RightToLeft.No;
-        optionLeft.Size = new Size(119, 31);
-        optionLeft.TabIndex = 17;
-        optionLeft.Text = Resources2.ox(828656830);
-        optionLeft.UseVisualStyleBackColor = false;
-        copyPathButton.AllowDrop = true;
-        copyPathButton.BackColor = SystemColors.Control;
-        copyPathButton.Font = new Font(Resources2.ox(828656610), 13F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-        copyPathButton.ForeColor = SystemColors.ControlText;
-        copyPathButton.Location = new Point(736, 394);
-        copyPathButton.Margin = new Padding(4);
-        copyPathButton.Name = Resources2.ox(828656652);
-        copyPathButton.RightToLeft = RightToLeft.No;
-        copyPathButton.Size = new Size(55, 41);
-        copyPathButton.TabIndex = 11;
-        copyPathButton.Text = Resources2.ox(828657534);
-        copyPathButton.TextImageRelation = TextImageRelation.ImageAboveText;
-        copyPathButton.UseVisualStyleBackColor = false;
-        copyPathButton.Click += new EventHandler(this.CopyPathButton_Click);
+        textFormatOption.AllowDrop = true;
+        textFormatOption.BackColor = SystemColors.Control;
+        textFormatOption.ForeColor = SystemColors.ControlText;
+        textFormatOption.Location = new Point(267, 305);
+        textFormatOption.Margin = new Padding(4);
+        textFormatOption.Name = Resources2.ox(828656912);
+        textFormatOption.RightToLeft = RightToLeft.No;
+        textFormatOption.Size = new Size(119, 31);
+        textFormatOption.TabIndex = 19;
+        textFormatOption.Text = Resources2.ox(828656805);
+        textFormatOption.UseVisualStyleBackColor = false;
+        excelFormatOption.AllowDrop = true;
+        excelFormatOption.BackColor = SystemColors.Control;
+        excelFormatOption.Checked = true;
+        excelFormatOption.ForeColor = SystemColors.ControlText;
+        excelFormatOption.Location = new Point(139, 305);
+        excelFormatOption.Margin = new Padding(4);
+        excelFormatOption.Name = Resources2.ox(828656928);
+        excelFormatOption.RightToLeft = RightToLeft.No;
+        excelFormatOption.Size = new Size(119, 31);
+        excelFormatOption.TabIndex = 18;
+        excelFormatOption.TabStop = true;
+        excelFormatOption.Text = Resources2.ox(828656815);
+        excelFormatOption.UseVisualStyleBackColor = false;
+        wordFormatOption.AllowDrop = true;
+        wordFormatOption.BackColor = SystemColors.Control;
+        wordFormatOption.ForeColor = SystemColors.ControlText;
+        wordFormatOption.Location = new Point(11, 305);
+        wordFormatOption.Margin = new Padding(4);
+        wordFormatOption.Name = Resources2.ox(828656947);
+        wordFormatOption.RightToLeft = RightToLeft.No;
+        wordFormatOption.Size = new Size(119, 31);
+        wordFormatOption.TabIndex = 17;
+        wordFormatOption.Text = Resources2.ox(828656830);
+        wordFormatOption.UseVisualStyleBackColor = false;
+        pathPickerButton.AllowDrop = true;
+        pathPickerButton.BackColor = SystemColors.Control;
+        pathPickerButton.Font = new Font(Resources2.ox(828656610), 13F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        pathPickerButton.ForeColor = SystemColors.ControlText;
+        pathPickerButton.Location = new Point(736, 394);
+        pathPickerButton.Margin = new Padding(4);
+        pathPickerButton.Name = Resources2.ox(828656652);
+        pathPickerButton.RightToLeft = RightToLeft.No;
+        pathPickerButton.Size = new Size(55, 41);
+        pathPickerButton.TabIndex = 11;
+        pathPickerButton.Text = Resources2.ox(828657534);
+        pathPickerButton.TextImageRelation = TextImageRelation.ImageAboveText;
+        pathPickerButton.UseVisualStyleBackColor = false;
+        pathPickerButton.Click += new EventHandler(this.PathPickerButton_Click);
         pathTextBox.AcceptsReturn = true;
         pathTextBox.AllowDrop = true;
         pathTextBox.BackColor = SystemColors.Window;
@@ -276,62 +276,62 @@ internal sealed class MainForm2 : Form
         listBoxHelper.SetSelectionMode(itemsListBox, SelectionMode.One);
         itemsListBox.Size = new Size(779, 196);
         itemsListBox.TabIndex = 3;
-        firstComboBox.AllowDrop = true;
-        firstComboBox.BackColor = SystemColors.Window;
-        firstComboBox.Enabled = false;
-        firstComboBox.ForeColor = SystemColors.WindowText;
-        listControlHelper.SetItemData((System.Windows.Forms.ListControl)firstComboBox, new int[] {
+        sourceLanguageComboBox.AllowDrop = true;
+        sourceLanguageComboBox.BackColor = SystemColors.Window;
+        sourceLanguageComboBox.Enabled = false;
+        sourceLanguageComboBox.ForeColor = SystemColors.WindowText;
+        listControlHelper.SetItemData((System.Windows.Forms.ListControl)sourceLanguageComboBox, new int[] {
             0,
             0,
             0,
             0,
             0});
-        firstComboBox.Items.AddRange(new object[] {
+        sourceLanguageComboBox.Items.AddRange(new object[] {
             Resources2.ox(828656865),
             Resources2.ox(828656880),
             Resources2.ox(828656892),
             Resources2.ox(828657418),
             Resources2.ox(828657433)});
-        firstComboBox.Location = new Point(267, 453);
-        firstComboBox.Margin = new Padding(4);
-        firstComboBox.Name = Resources2.ox(828657001);
-        firstComboBox.RightToLeft = RightToLeft.No;
-        firstComboBox.Size = new Size(149, 24);
-        firstComboBox.TabIndex = 2;
-        secondComboBox.AllowDrop = true;
-        secondComboBox.BackColor = SystemColors.Window;
-        secondComboBox.Enabled = false;
-        secondComboBox.ForeColor = SystemColors.WindowText;
-        listControlHelper.SetItemData((System.Windows.Forms.ListControl)secondComboBox, new int[] {
+        sourceLanguageComboBox.Location = new Point(267, 453);
+        sourceLanguageComboBox.Margin = new Padding(4);
+        sourceLanguageComboBox.Name = Resources2.ox(828657001);
+        sourceLanguageComboBox.RightToLeft = RightToLeft.No;
+        sourceLanguageComboBox.Size = new Size(149, 24);
+        sourceLanguageComboBox.TabIndex = 2;
+        targetLanguageComboBox.AllowDrop = true;
+        targetLanguageComboBox.BackColor = SystemColors.Window;
+        targetLanguageComboBox.Enabled = false;
+        targetLanguageComboBox.ForeColor = SystemColors.WindowText;
+        listControlHelper.SetItemData((System.Windows.Forms.ListControl)targetLanguageComboBox, new int[] {
             0,
             0,
             0,
             0,
             0});
-        secondComboBox.Items.AddRange(new object[] {
+        targetLanguageComboBox.Items.AddRange(new object[] {
             Resources2.ox(828656865),
             Resources2.ox(828656880),
             Resources2.ox(828656892),
             Resources2.ox(828657418),
             Resources2.ox(828657433)});
-        secondComboBox.Location = new Point(512, 453);
-        secondComboBox.Margin = new Padding(4);
-        secondComboBox.Name = Resources2.ox(828656982);
-        secondComboBox.RightToLeft = RightToLeft.No;
-        secondComboBox.Size = new Size(149, 24);
-        secondComboBox.TabIndex = 1;
-        enableCheckBox.AllowDrop = true;
-        enableCheckBox.BackColor = SystemColors.Control;
-        enableCheckBox.Enabled = false;
-        enableCheckBox.ForeColor = SystemColors.ControlText;
-        enableCheckBox.Location = new Point(11, 453);
-        enableCheckBox.Margin = new Padding(4);
-        enableCheckBox.Name = Resources2.ox(828656965);
-        enableCheckBox.RightToLeft = RightToLeft.No;
-        enableCheckBox.Size = new Size(129, 31);
-        enableCheckBox.TabIndex = 0;
-        enableCheckBox.Text = Resources2.ox(828656844);
-        enableCheckBox.UseVisualStyleBackColor = false;
+        targetLanguageComboBox.Location = new Point(512, 453);
+        targetLanguageComboBox.Margin = new Padding(4);
+        targetLanguageComboBox.Name = Resources2.ox(828656982);
+        targetLanguageComboBox.RightToLeft = RightToLeft.No;
+        targetLanguageComboBox.Size = new Size(149, 24);
+        targetLanguageComboBox.TabIndex = 1;
+        languageCheckBox.AllowDrop = true;
+        languageCheckBox.BackColor = SystemColors.Control;
+        languageCheckBox.Enabled = false;
+        languageCheckBox.ForeColor = SystemColors.ControlText;
+        languageCheckBox.Location = new Point(11, 453);
+        languageCheckBox.Margin = new Padding(4);
+        languageCheckBox.Name = Resources2.ox(828656965);
+        languageCheckBox.RightToLeft = RightToLeft.No;
+        languageCheckBox.Size = new Size(129, 31);
+        languageCheckBox.TabIndex = 0;
+        languageCheckBox.Text = Resources2.ox(828656844);
+        languageCheckBox.UseVisualStyleBackColor = false;
         comDialog.Location = new Point(0, 0);
         comDialog.Name = Resources2.ox(828656700);
         comDialog.Size = new Size(0, 0);
@@ -367,35 +367,35 @@ internal sealed class MainForm2 : Form
         hintLabel.RightToLeft = RightToLeft.No;
         hintLabel.Size = new Size(524, 41);
         hintLabel.TabIndex = 14;
-        firstLabel.AllowDrop = true;
-        firstLabel.BackColor = SystemColors.Control;
-        firstLabel.ForeColor = SystemColors.ControlText;
-        firstLabel.Location = new Point(213, 453);
-        firstLabel.Margin = new Padding(4, 0, 4, 0);
-        firstLabel.Name = Resources2.ox(828656584);
-        firstLabel.RightToLeft = RightToLeft.No;
-        firstLabel.Size = new Size(44, 21);
-        firstLabel.TabIndex = 13;
-        firstLabel.Text = Resources2.ox(828657579);
-        secondLabel.AllowDrop = true;
-        secondLabel.BackColor = SystemColors.Control;
-        secondLabel.ForeColor = SystemColors.ControlText;
-        secondLabel.Location = new Point(448, 453);
-        secondLabel.Margin = new Padding(4, 0, 4, 0);
-        secondLabel.Name = Resources2.ox(828656571);
-        secondLabel.RightToLeft = RightToLeft.No;
-        secondLabel.Size = new Size(44, 21);
-        secondLabel.TabIndex = 12;
-        secondLabel.Text = Resources2.ox(828657570);
+        sourceLanguageLabel.AllowDrop = true;
+        sourceLanguageLabel.BackColor = SystemColors.Control;
+        sourceLanguageLabel.ForeColor = SystemColors.ControlText;
+        sourceLanguageLabel.Location = new Point(213, 453);
+        sourceLanguageLabel.Margin = new Padding(4, 0, 4, 0);
+        sourceLanguageLabel.Name = Resources2.ox(828656584);
+        sourceLanguageLabel.RightToLeft = RightToLeft.No;
+        sourceLanguageLabel.Size = new Size(44, 21);
+        sourceLanguageLabel.TabIndex = 13;
+        sourceLanguageLabel.Text = Resources2.ox(828657579);
+        targetLanguageLabel.AllowDrop = true;
+        targetLanguageLabel.BackColor = SystemColors.Control;
+        targetLanguageLabel.ForeColor = SystemColors.ControlText;
+        targetLanguageLabel.Location = new Point(448, 453);
+        targetLanguageLabel.Margin = new Padding(4, 0, 4, 0);
+        targetLanguageLabel.Name = Resources2.ox(828656571);
+        targetLanguageLabel.RightToLeft = RightToLeft.No;
+        targetLanguageLabel.Size = new Size(44, 21);
+        targetLanguageLabel.TabIndex = 12;
+        targetLanguageLabel.Text = Resources2.ox(828657570);
         AllowDrop = true;
         AutoScaleDimensions = new SizeF(8F, 16F);
         AutoScaleMode = AutoScaleMode.Font;
         BackColor = SystemColors.Control;
         ClientSize = new Size(803, 554);
-        Controls.Add(optionRight);
-        Controls.Add(optionCenter);
-        Controls.Add(optionLeft);
-        Controls.Add(copyPathButton);
+        Controls.Add(textFormatOption);
+        Controls.Add(excelFormatOption);
+        Controls.Add(wordFormatOption);
+        Controls.Add(pathPickerButton);
         Controls.Add(pathTextBox);
         Controls.Add(runButton);
         Controls.Add(closeButton);
@@ -404,14 +404,14 @@ internal sealed class MainForm2 : Form
         Controls.Add(addFolderButton);
         Controls.Add(addFilesButton);
         Controls.Add(itemsListBox);
-        Controls.Add(firstComboBox);
-        Controls.Add(secondComboBox);
-        Controls.Add(enableCheckBox);
+        Controls.Add(sourceLanguageComboBox);
+        Controls.Add(targetLanguageComboBox);
+        Controls.Add(languageCheckBox);
         Controls.Add(titleLabel);
         Controls.Add(promptLabel);
         Controls.Add(hintLabel);
-        Controls.Add(firstLabel);
-        Controls.Add(secondLabel);
+        Controls.Add(sourceLanguageLabel);
+        Controls.Add(targetLanguageLabel);
         Margin = new Padding(4);
         Name = Resources2.ox(828653965);
         RightToLeft = RightToLeft.No;
@@ -514,7 +514,7 @@ internal sealed class MainForm2 : Form
         }
     }
 
-    private void CopyPathButton_Click(object sender, EventArgs e)
+    private void PathPickerButton_Click(object sender, EventArgs e)
     {
         string folderPath = PathUtils.BrowseForFolder(Resources2.ox(828657210));
         pathTextBox.Text = folderPath;
@@ -555,11 +555,11 @@ internal sealed class MainForm2 : Form
             }
             else
             {
-                bool enabled = enableCheckBox.CheckState == CheckState.Checked;
-                if (enabled)
+                bool languageChecked = languageCheckBox.CheckState == CheckState.Checked;
+                if (languageChecked)
                 {
-                    bool missingRange = firstComboBox.Text == string.Empty || secondComboBox.Text == string.Empty;
-                    if (missingRange)
+                    bool missingLanguage = sourceLanguageComboBox.Text == string.Empty || targetLanguageComboBox.Text == string.Empty;
+                    if (missingLanguage)
                     {
                         MessageBox.Show(Resources2.ox(828653615), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;

@@ -186,8 +186,8 @@ internal sealed class MainForm3 : Form
 	private void ExportButton_Click(object eventSender, EventArgs eventArgs)
 	{
 		MainForm2 source = MainForm2.GetInstance();
-		// The same format rule as MainForm's Run: left 1, centre 0, right 2.
-		int mode = source.optionLeft.Checked ? 1 : (source.optionRight.Checked ? 2 : 0);
-		AttributeExporter.ExportListItems(source.itemsListBox, source.pathTextBox, source.firstComboBox, source.secondComboBox, Progress, source.enableCheckBox, StatusLabel, mode, SpaceList, LayerStateList, EntityList, LayerList);
+		// The same format rule as MainForm's Run: Word 1, Excel 0, text 2.
+		int outputFormat = source.wordFormatOption.Checked ? 1 : (source.textFormatOption.Checked ? 2 : 0);
+		AttributeExporter.ExportListItems(source.itemsListBox, source.pathTextBox, source.sourceLanguageComboBox, source.targetLanguageComboBox, Progress, source.languageCheckBox, StatusLabel, outputFormat, SpaceList, LayerStateList, EntityList, LayerList);
 	}
 }
