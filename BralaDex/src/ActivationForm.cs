@@ -15,8 +15,6 @@ using System.Linq;
 using UpgradeHelpers;
 using UpgradeHelpers.Gui;
 
-using UpgradeHelpers.Helpers;
-
 internal sealed class ActivationForm : System.Windows.Forms.Form
 {
 		private static ActivationForm defaultInstance;
@@ -44,11 +42,11 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
 		public System.Windows.Forms.Button EditButton;
 		public System.Windows.Forms.Button CloseButton;
 		public System.Windows.Forms.Button LaunchButton;
-		public System.Windows.Forms.RadioButton ThirdOptionRadio;
+		public System.Windows.Forms.RadioButton ExportWithOptionsRadio;
 		public System.Windows.Forms.RadioButton DisabledOptionRadio;
 		public System.Windows.Forms.PictureBox PreviewPictureBox;
-		public System.Windows.Forms.RadioButton DefaultOptionRadio;
-		public System.Windows.Forms.RadioButton SecondOptionRadio;
+		public System.Windows.Forms.RadioButton ExportOptionRadio;
+		public System.Windows.Forms.RadioButton ImportOptionRadio;
 		public System.Windows.Forms.GroupBox OptionsGroupBox;
 		public string LastMessage = string.Empty;
 		public string StatusText = string.Empty;
@@ -127,11 +125,11 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
             this.CloseButton = new System.Windows.Forms.Button();
             this.LaunchButton = new System.Windows.Forms.Button();
             this.OptionsGroupBox = new System.Windows.Forms.GroupBox();
-            this.ThirdOptionRadio = new System.Windows.Forms.RadioButton();
+            this.ExportWithOptionsRadio = new System.Windows.Forms.RadioButton();
             this.DisabledOptionRadio = new System.Windows.Forms.RadioButton();
             this.PreviewPictureBox = new System.Windows.Forms.PictureBox();
-            this.DefaultOptionRadio = new System.Windows.Forms.RadioButton();
-            this.SecondOptionRadio = new System.Windows.Forms.RadioButton();
+            this.ExportOptionRadio = new System.Windows.Forms.RadioButton();
+            this.ImportOptionRadio = new System.Windows.Forms.RadioButton();
             this.SiteLabel = new System.Windows.Forms.LinkLabel();
             this.KeyTextBox = new System.Windows.Forms.TextBox();
             this.OptionsGroupBox.SuspendLayout();
@@ -209,11 +207,11 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
             // 
             this.OptionsGroupBox.AllowDrop = true;
             this.OptionsGroupBox.BackColor = System.Drawing.SystemColors.Control;
-            this.OptionsGroupBox.Controls.Add(this.ThirdOptionRadio);
+            this.OptionsGroupBox.Controls.Add(this.ExportWithOptionsRadio);
             this.OptionsGroupBox.Controls.Add(this.DisabledOptionRadio);
             this.OptionsGroupBox.Controls.Add(this.PreviewPictureBox);
-            this.OptionsGroupBox.Controls.Add(this.DefaultOptionRadio);
-            this.OptionsGroupBox.Controls.Add(this.SecondOptionRadio);
+            this.OptionsGroupBox.Controls.Add(this.ExportOptionRadio);
+            this.OptionsGroupBox.Controls.Add(this.ImportOptionRadio);
             this.OptionsGroupBox.ForeColor = System.Drawing.SystemColors.ControlText;
             this.OptionsGroupBox.Location = new System.Drawing.Point(21, 10);
             this.OptionsGroupBox.Margin = new System.Windows.Forms.Padding(4);
@@ -225,20 +223,20 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
             this.OptionsGroupBox.TabStop = false;
             this.OptionsGroupBox.Text = Resources2.ox(828655160);
             // 
-            // ThirdOptionRadio
+            // ExportWithOptionsRadio
             // 
-            this.ThirdOptionRadio.AllowDrop = true;
-            this.ThirdOptionRadio.BackColor = System.Drawing.SystemColors.Control;
-            this.ThirdOptionRadio.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.ThirdOptionRadio.Location = new System.Drawing.Point(43, 79);
-            this.ThirdOptionRadio.Margin = new System.Windows.Forms.Padding(4);
-			this.ThirdOptionRadio.Name = Resources2.ox(828655475);
-            this.ThirdOptionRadio.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.ThirdOptionRadio.Size = new System.Drawing.Size(108, 41);
-            this.ThirdOptionRadio.TabIndex = 9;
-            this.ThirdOptionRadio.TabStop = true;
-            this.ThirdOptionRadio.Text = Resources2.ox(828655173);
-            this.ThirdOptionRadio.UseVisualStyleBackColor = false;
+            this.ExportWithOptionsRadio.AllowDrop = true;
+            this.ExportWithOptionsRadio.BackColor = System.Drawing.SystemColors.Control;
+            this.ExportWithOptionsRadio.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ExportWithOptionsRadio.Location = new System.Drawing.Point(43, 79);
+            this.ExportWithOptionsRadio.Margin = new System.Windows.Forms.Padding(4);
+			this.ExportWithOptionsRadio.Name = Resources2.ox(828655475);
+            this.ExportWithOptionsRadio.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.ExportWithOptionsRadio.Size = new System.Drawing.Size(108, 41);
+            this.ExportWithOptionsRadio.TabIndex = 9;
+            this.ExportWithOptionsRadio.TabStop = true;
+            this.ExportWithOptionsRadio.Text = Resources2.ox(828655173);
+            this.ExportWithOptionsRadio.UseVisualStyleBackColor = false;
             // 
             // DisabledOptionRadio
             // 
@@ -270,36 +268,36 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
             this.PreviewPictureBox.TabIndex = 6;
             this.PreviewPictureBox.TabStop = false;
             // 
-            // DefaultOptionRadio
+            // ExportOptionRadio
             // 
-            this.DefaultOptionRadio.AllowDrop = true;
-            this.DefaultOptionRadio.BackColor = System.Drawing.SystemColors.Control;
-            this.DefaultOptionRadio.Checked = true;
-            this.DefaultOptionRadio.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.DefaultOptionRadio.Location = new System.Drawing.Point(43, 39);
-            this.DefaultOptionRadio.Margin = new System.Windows.Forms.Padding(4);
-			this.DefaultOptionRadio.Name = Resources2.ox(828655556);
-            this.DefaultOptionRadio.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.DefaultOptionRadio.Size = new System.Drawing.Size(108, 21);
-            this.DefaultOptionRadio.TabIndex = 4;
-            this.DefaultOptionRadio.TabStop = true;
-            this.DefaultOptionRadio.Text = Resources2.ox(828657197);
-            this.DefaultOptionRadio.UseVisualStyleBackColor = false;
+            this.ExportOptionRadio.AllowDrop = true;
+            this.ExportOptionRadio.BackColor = System.Drawing.SystemColors.Control;
+            this.ExportOptionRadio.Checked = true;
+            this.ExportOptionRadio.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ExportOptionRadio.Location = new System.Drawing.Point(43, 39);
+            this.ExportOptionRadio.Margin = new System.Windows.Forms.Padding(4);
+			this.ExportOptionRadio.Name = Resources2.ox(828655556);
+            this.ExportOptionRadio.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.ExportOptionRadio.Size = new System.Drawing.Size(108, 21);
+            this.ExportOptionRadio.TabIndex = 4;
+            this.ExportOptionRadio.TabStop = true;
+            this.ExportOptionRadio.Text = Resources2.ox(828657197);
+            this.ExportOptionRadio.UseVisualStyleBackColor = false;
             // 
-            // SecondOptionRadio
+            // ImportOptionRadio
             // 
-            this.SecondOptionRadio.AllowDrop = true;
-            this.SecondOptionRadio.BackColor = System.Drawing.SystemColors.Control;
-            this.SecondOptionRadio.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.SecondOptionRadio.Location = new System.Drawing.Point(43, 128);
-            this.SecondOptionRadio.Margin = new System.Windows.Forms.Padding(4);
-			this.SecondOptionRadio.Name = Resources2.ox(828655576);
-            this.SecondOptionRadio.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.SecondOptionRadio.Size = new System.Drawing.Size(108, 41);
-            this.SecondOptionRadio.TabIndex = 3;
-            this.SecondOptionRadio.TabStop = true;
-            this.SecondOptionRadio.Text = Resources2.ox(828654789);
-            this.SecondOptionRadio.UseVisualStyleBackColor = false;
+            this.ImportOptionRadio.AllowDrop = true;
+            this.ImportOptionRadio.BackColor = System.Drawing.SystemColors.Control;
+            this.ImportOptionRadio.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ImportOptionRadio.Location = new System.Drawing.Point(43, 128);
+            this.ImportOptionRadio.Margin = new System.Windows.Forms.Padding(4);
+			this.ImportOptionRadio.Name = Resources2.ox(828655576);
+            this.ImportOptionRadio.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.ImportOptionRadio.Size = new System.Drawing.Size(108, 41);
+            this.ImportOptionRadio.TabIndex = 3;
+            this.ImportOptionRadio.TabStop = true;
+            this.ImportOptionRadio.Text = Resources2.ox(828654789);
+            this.ImportOptionRadio.UseVisualStyleBackColor = false;
             // 
             // SiteLabel
             // 
@@ -381,18 +379,18 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
 
 		private void LaunchButton_Click(object eventSender, EventArgs eventArgs)
 		{
-				if (DefaultOptionRadio.Checked)
+				if (ExportOptionRadio.Checked)
 				{
 
             MainForm.GetInstance().Show();
 				}
-				else if (SecondOptionRadio.Checked)
+				else if (ImportOptionRadio.Checked)
 				{
 
             ConversionForm.GetInstance().Show();
    
 				}
-				else if (ThirdOptionRadio.Checked)
+				else if (ExportWithOptionsRadio.Checked)
 				{
 
             MainForm2.GetInstance().Show();
