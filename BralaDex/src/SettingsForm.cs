@@ -272,32 +272,30 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 		{
 			
 				
-				int MSPFile;
+				int fileNumber;
 				string spath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
 				string sFile = spath + Resources2.ox(828656356);
-				MSPFile = Microsoft.VisualBasic.FileSystem.FreeFile();
-				Microsoft.VisualBasic.FileSystem.FileOpen(MSPFile, sFile, Microsoft.VisualBasic.OpenMode.Output, Microsoft.VisualBasic.OpenAccess.Default, Microsoft.VisualBasic.OpenShare.Default, -1);
-				Microsoft.VisualBasic.FileSystem.PrintLine(MSPFile, new object[]
+				fileNumber = Microsoft.VisualBasic.FileSystem.FreeFile();
+				Microsoft.VisualBasic.FileSystem.FileOpen(fileNumber, sFile, Microsoft.VisualBasic.OpenMode.Output, Microsoft.VisualBasic.OpenAccess.Default, Microsoft.VisualBasic.OpenShare.Default, -1);
+				Microsoft.VisualBasic.FileSystem.PrintLine(fileNumber, new object[]
 				{
-					Microsoft.VisualBasic.Conversion.Val(((int)FlagCheckBox.CheckState).ToString()).ToString()
+					((int)FlagCheckBox.CheckState).ToString()
 				});
-				Microsoft.VisualBasic.FileSystem.PrintLine(MSPFile, new object[]
+				Microsoft.VisualBasic.FileSystem.PrintLine(fileNumber, new object[]
 				{
 					Microsoft.VisualBasic.Conversion.Val(NumberTextBox.Text).ToString()
 				});
 				string[] content = NotesTextBox.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
-				string item;
 				for (int iLine = 0; iLine < content.Length; iLine = iLine + 1)
 				{
-					item = content[iLine];
-					Microsoft.VisualBasic.FileSystem.PrintLine(MSPFile, new object[]
+					Microsoft.VisualBasic.FileSystem.PrintLine(fileNumber, new object[]
 					{
-						item
+						content[iLine]
 					});
 				}
 				Microsoft.VisualBasic.FileSystem.FileClose(new int[]
 				{
-					MSPFile
+					fileNumber
 				});
 				Close();
 				return;
@@ -313,19 +311,19 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
     private void LoadSettings()
     {
         int i;
-        OrderedDictionary UserDefinesDictionary = new OrderedDictionary(StringComparer.OrdinalIgnoreCase);
-        int Max_Mem_MB;
-        CheckState InitialHelp = CheckState.Unchecked;
+        OrderedDictionary exclusions = new OrderedDictionary(StringComparer.OrdinalIgnoreCase);
+        int minLength;
+        CheckState checkState = CheckState.Unchecked;
         string sLine;
-        Max_Mem_MB = 0;
+        minLength = 0;
         sLine = string.Empty;
-        AttributeExporter.LoadExportSettings(ref InitialHelp, ref Max_Mem_MB, UserDefinesDictionary);
-        FlagCheckBox.CheckState = InitialHelp;
-        NumberTextBox.Text = Microsoft.VisualBasic.Conversion.Str(Max_Mem_MB);
-        int nlines = UserDefinesDictionary.Count;
+        AttributeExporter.LoadExportSettings(ref checkState, ref minLength, exclusions);
+        FlagCheckBox.CheckState = checkState;
+        NumberTextBox.Text = Microsoft.VisualBasic.Conversion.Str(minLength);
+        int nlines = exclusions.Count;
         for (i = 1; i <= nlines; i++)
         {
-            sLine = (string)UserDefinesDictionary[i - 1];
+            sLine = (string)exclusions[i - 1];
             NotesTextBox.Text = NotesTextBox.Text + sLine + Environment.NewLine;
         }
     }
