@@ -39,7 +39,7 @@ public class DocumentTests : IDisposable
 		writer.CreateFile(path);
 		writer.AppendRow(new[] { " 0| 1| 2|", "first" });
 		writer.AppendRow(new[] { " 0| 1| 3|", "second" });
-		writer.Save2();
+		writer.Save();
 		ExcelReader reader = new ExcelReader();
 		reader.OpenWorkbook(path);
 		Assert.Equal(2, reader.GetRowCount());
@@ -55,7 +55,7 @@ public class DocumentTests : IDisposable
 		ExcelWriter writer = new ExcelWriter();
 		writer.CreateFile(path);
 		writer.AppendRow(new[] { " 0| 1| 2|", "erste" });
-		writer.Save2();
+		writer.Save();
 		using (SpreadsheetDocument document = SpreadsheetDocument.Open(path, true))
 		{
 			WorkbookPart workbook = document.WorkbookPart;

@@ -67,22 +67,22 @@ public class ExportTests
 	}
 
 	[Fact]
-	public void SyncSelectedItemAnswersFromTheSelectionAndThenFromItsCache()
+	public void IsSelectedItemAnswersFromTheSelectionAndThenFromItsCache()
 	{
-		AttributeExporter.SetSecondaryStore(null);
+		AttributeExporter.SetLayerSelectionStore(null);
 		ListBox layers = new ListBox { SelectionMode = SelectionMode.MultiSimple };
 		layers.Items.AddRange(new object[] { "L1", "L2", "L3" });
 		layers.SetSelected(0, true);
 		layers.SetSelected(2, true);
-		Assert.True(AttributeExporter.SyncSelectedItem(layers, "L3"));
-		Assert.False(AttributeExporter.SyncSelectedItem(layers, "L2"));
-		Assert.False(AttributeExporter.SyncSelectedItem(layers, "l3"));
-		Assert.False(AttributeExporter.SyncSelectedItem(layers, " "));
+		Assert.True(AttributeExporter.IsSelectedItem(layers, "L3"));
+		Assert.False(AttributeExporter.IsSelectedItem(layers, "L2"));
+		Assert.False(AttributeExporter.IsSelectedItem(layers, "l3"));
+		Assert.False(AttributeExporter.IsSelectedItem(layers, " "));
 		// The answers hold for the drawing: a later change of the selection is not seen.
 		layers.SetSelected(1, true);
-		Assert.False(AttributeExporter.SyncSelectedItem(layers, "L2"));
-		AttributeExporter.GetSecondaryStore().Clear();
-		Assert.True(AttributeExporter.SyncSelectedItem(layers, "L2"));
+		Assert.False(AttributeExporter.IsSelectedItem(layers, "L2"));
+		AttributeExporter.GetLayerSelectionStore().Clear();
+		Assert.True(AttributeExporter.IsSelectedItem(layers, "L2"));
 	}
 
 	[Fact]

@@ -33,7 +33,7 @@ public sealed class ExcelWriter
         sheetData.AppendChild(row);
     }
 
-    public void Save2()
+    public void Save()
     {
         document.Save();
         document.Dispose();

@@ -12,10 +12,5 @@ namespace UpgradeHelpers.Helpers
 		{
 			return (T)Conversions.ChangeType(value, typeof(T));
 		}
-
-		public static object GetPrimitiveValue(object value, params object[] args)
-		{
-			return value;
-		}
 	}
 }

@@ -1,5 +1,4 @@
 // Stand-in for the migration helper library (UpgradeHelpers): only the members the program calls.
-using System.Globalization;
 using Microsoft.VisualBasic;
 
 namespace UpgradeHelpers.Helpers
@@ -16,15 +15,6 @@ namespace UpgradeHelpers.Helpers
 				return string.Empty;
 			}
 			return Strings.Replace(text, find, replacement, start, count, compare);
-		}
-
-		/// <summary>
-		/// The number the text holds, 0 when it holds none.
-		/// </summary>
-		public static double ToDoubleSafe(string text)
-		{
-			double value;
-			return double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out value) ? value : 0;
 		}
 	}
 }

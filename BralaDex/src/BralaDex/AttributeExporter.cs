@@ -21,63 +21,62 @@ namespace BralaDex
 		/// </summary>
 		private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 		/// <summary>
-		/// Per-drawing lookup caches: primary holds block-name match results, secondary holds
-		/// layer-list selection results, tertiary holds layer entries by name. The export loop
-		/// clears all three before each drawing, because the cached answers only hold for the
+		/// Per-drawing lookup caches: block-name match results, layer-list selection results and
+		/// layer entries by name. The export loop clears all three before each drawing, because the cached answers only hold for the
 		/// drawing they were built from.
 		/// </summary>
-		private static CollectionKeyValue primaryStore = null;
-		private static CollectionKeyValue secondaryStore = null;
-		private static CollectionKeyValue tertiaryStore = null;
+		private static CollectionKeyValue blockMatchStore = null;
+		private static CollectionKeyValue layerSelectionStore = null;
+		private static CollectionKeyValue layerEntryStore = null;
 
 		/// <summary>
 		/// Creates the store on first use, so callers never receive null unless a setter has stored
 		/// null.
 		/// </summary>
-		internal static CollectionKeyValue GetPrimaryStore()
+		internal static CollectionKeyValue GetBlockMatchStore()
 		{
-			if (primaryStore == null)
+			if (blockMatchStore == null)
 			{
-				primaryStore = new CollectionKeyValue();
+				blockMatchStore = new CollectionKeyValue();
 			}
-			return primaryStore;
+			return blockMatchStore;
 		}
 
 		/// <summary>
 		/// Replaces the shared store; passing null makes the next Get call create a fresh, empty
 		/// one.
 		/// </summary>
-		internal static void SetPrimaryStore(CollectionKeyValue store)
+		internal static void SetBlockMatchStore(CollectionKeyValue store)
 		{
-			primaryStore = store;
+			blockMatchStore = store;
 		}
 
-		internal static CollectionKeyValue GetSecondaryStore()
+		internal static CollectionKeyValue GetLayerSelectionStore()
 		{
-			if (secondaryStore == null)
+			if (layerSelectionStore == null)
 			{
-				secondaryStore = new CollectionKeyValue();
+				layerSelectionStore = new CollectionKeyValue();
 			}
-			return secondaryStore;
+			return layerSelectionStore;
 		}
 
-		internal static void SetSecondaryStore(CollectionKeyValue store)
+		internal static void SetLayerSelectionStore(CollectionKeyValue store)
 		{
-			secondaryStore = store;
+			layerSelectionStore = store;
 		}
 
-		internal static CollectionKeyValue GetTertiaryStore()
+		internal static CollectionKeyValue GetLayerEntryStore()
 		{
-			if (tertiaryStore == null)
+			if (layerEntryStore == null)
 			{
-				tertiaryStore = new CollectionKeyValue();
+				layerEntryStore = new CollectionKeyValue();
 			}
-			return tertiaryStore;
+			return layerEntryStore;
 		}
 
-		internal static void SetTertiaryStore(CollectionKeyValue store)
+		internal static void SetLayerEntryStore(CollectionKeyValue store)
 		{
-			tertiaryStore = store;
+			layerEntryStore = store;
 		}
 
 		/// <summary>
@@ -273,7 +272,7 @@ namespace BralaDex
 				int lastListItem = fileList.Items.Count - 1;
 				for (int listIndex = 0; listIndex <= lastListItem; listIndex++)
 				{
-					progressBar.Value = Convert.ToInt32(progressBar.Value + 1);
+					progressBar.Value = progressBar.Value + 1;
 					Application.DoEvents();
 					itemName = ListControl_Extenders.GetListItem(fileList, listIndex);
 					listWriter.WriteLine(itemName);
@@ -291,7 +290,7 @@ namespace BralaDex
 				// so a missing file skips only its own rows.
 				for (fileIndex = 0; fileIndex <= lastFile; fileIndex++)
 				{
-					progressBar.Value = Convert.ToInt32(progressBar.Value + 1);
+					progressBar.Value = progressBar.Value + 1;
 					Application.DoEvents();
 					itemName = ListControl_Extenders.GetListItem(fileList, fileIndex);
 					statusLabel.Text = Resources2.GetString(828660584) + itemName;
@@ -307,9 +306,9 @@ namespace BralaDex
 					line = "";
 					// Clears the caches so block, layer and selection results from the previous
 					// drawing are not reused for this one.
-					GetPrimaryStore().Clear();
-					GetSecondaryStore().Clear();
-					GetTertiaryStore().Clear();
+					GetBlockMatchStore().Clear();
+					GetLayerSelectionStore().Clear();
+					GetLayerEntryStore().Clear();
 					WaitHelper.PumpMessagesFor(5000);
 					if (Environment.MachineName == Resources2.GetString(828654878))
 					{
@@ -386,7 +385,7 @@ namespace BralaDex
 												// An empty layer list means no layer restriction.
 												if (layerList.Items.Count > 0)
 												{
-													if (!SyncSelectedItem(layerList, ((IStatusInfo)FindNodeByName(document, container.Lookup(entityIndex).Layer)).Status))
+													if (!IsSelectedItem(layerList, ((IStatusInfo)FindNodeByName(document, container.Lookup(entityIndex).Layer)).Status))
 													{
 														skip = true;
 													}
@@ -648,7 +647,7 @@ namespace BralaDex
 														{
 															if (layerList.Items.Count > 0)
 															{
-																if (!SyncSelectedItem(layerList, ((IStatusInfo)FindNodeByName(document, attributeRef.Title)).Status))
+																if (!IsSelectedItem(layerList, ((IStatusInfo)FindNodeByName(document, attributeRef.Title)).Status))
 																{
 																	skip = true;
 																}
@@ -743,7 +742,7 @@ namespace BralaDex
 				}
 				else if (outputFormat == 0)
 				{
-					excelWriter.Save2();
+					excelWriter.Save();
 					excelWriter.OpenFile();
 				}
 				else
@@ -901,7 +900,7 @@ namespace BralaDex
 			string nextLine;
 			while ((nextLine = listReader.ReadLine()) != null)
 			{
-				progressBar.Value = Convert.ToInt32(progressBar.Value + 1);
+				progressBar.Value = progressBar.Value + 1;
 				Application.DoEvents();
 				line = nextLine;
 				drawingPath = line;
@@ -949,8 +948,7 @@ namespace BralaDex
 					// Every drawing walks all rows of the source and acts only on rows whose first
 					// field equals fileIndex. A text source is read sequentially, so it is opened
 					// again for each drawing.
-					int lastRow = rowCount;
-					for (int rowIndex = 1; rowIndex <= lastRow; rowIndex++)
+					for (int rowIndex = 1; rowIndex <= rowCount; rowIndex++)
 					{
 						try
 						{
@@ -1158,7 +1156,7 @@ namespace BralaDex
 											// Field 3 of a block row is the attribute number. The
 											// first attribute with that 1-based position gets
 											// field 5, and the loop stops there.
-											if (Conversion.Val(fields[3]) == StringsHelper.ToDoubleSafe(Conversion.Str(attributeIndex)))
+											if (Conversion.Val(fields[3]) == attributeIndex)
 											{
 												if (ProcessingState.IsProcessing())
 												{
@@ -1216,21 +1214,20 @@ namespace BralaDex
 		}
 
 		/// <summary>
-		/// Returns whether name is a selected item of list, with results cached in the secondary
-		/// store. A blank name returns false. The first uncached call records every list item with
+		/// Returns whether name is a selected item of list, with results cached in the layer
+		/// selection store. A blank name returns false. The first uncached call records every list item with
 		/// its selection state, and an unlisted name is stored as false, so later calls only need
 		/// the lookup.
 		/// </summary>
-		internal static bool SyncSelectedItem(ListBox list, string name)
+		internal static bool IsSelectedItem(ListBox list, string name)
 		{
 			bool found = false;
 			string item = "";
 			if (name.Trim() != "")
 			{
-				if (GetSecondaryStore().ContainsKey(name))
+				if (GetLayerSelectionStore().ContainsKey(name))
 				{
-					object stored = UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue(GetSecondaryStore().GetItem(name), new object[0]);
-					return UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue<bool>(stored, new object[0]);
+					return UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue<bool>(GetLayerSelectionStore().GetItem(name), new object[0]);
 				}
 			}
 			else
@@ -1243,9 +1240,9 @@ namespace BralaDex
 			{
 				Application.DoEvents();
 				item = ListControl_Extenders.GetListItem(list, index);
-				if (!GetSecondaryStore().ContainsKey(item))
+				if (!GetLayerSelectionStore().ContainsKey(item))
 				{
-					GetSecondaryStore().Add(item, ListBoxHelper.GetSelected(list, index));
+					GetLayerSelectionStore().Add(item, ListBoxHelper.GetSelected(list, index));
 				}
 				if (ListBoxHelper.GetSelected(list, index))
 				{
@@ -1255,9 +1252,9 @@ namespace BralaDex
 					}
 				}
 			}
-			if (!GetSecondaryStore().ContainsKey(name))
+			if (!GetLayerSelectionStore().ContainsKey(name))
 			{
-				GetSecondaryStore().Add(name, false);
+				GetLayerSelectionStore().Add(name, false);
 			}
 			return found;
 		}
@@ -1267,32 +1264,31 @@ namespace BralaDex
 		/// name returns null, and an unknown name also returns null; unknown names are not cached,
 		/// so each miss rescans the collection.
 		/// </summary>
-		internal static ComEntry FindNodeByName(ComResponse response, string name)
+		internal static ComEntry FindNodeByName(ComResponse document, string name)
 		{
 			ComEntry entry = null;
 			ComEntry match = null;
 			if (name.Trim() != "")
 			{
-				if (GetTertiaryStore().ContainsKey(name))
+				if (GetLayerEntryStore().ContainsKey(name))
 				{
-					object stored = GetTertiaryStore().GetItem(name);
-					return (ComEntry)stored;
+					return (ComEntry)GetLayerEntryStore().GetItem(name);
 				}
 			}
 			else
 			{
 				return null;
 			}
-			int lastIndex = ((IReportContainer)response).Toolbar.Count - 1;
+			int lastIndex = ((IReportContainer)document).Toolbar.Count - 1;
 			for (int index = 0; index <= lastIndex; index++)
 			{
 				Application.DoEvents();
-				entry = ((IReportContainer)response).Toolbar.Item(index);
+				entry = ((IReportContainer)document).Toolbar.Item(index);
 				// When names repeat, the cache keeps the first entry while the loop's return value
 				// is the last one.
-				if (!GetTertiaryStore().ContainsKey(((IStatusInfo)entry).Status))
+				if (!GetLayerEntryStore().ContainsKey(((IStatusInfo)entry).Status))
 				{
-					GetTertiaryStore().Add(((IStatusInfo)entry).Status, entry);
+					GetLayerEntryStore().Add(((IStatusInfo)entry).Status, entry);
 				}
 				if (((IStatusInfo)entry).Status == name)
 				{
@@ -1303,11 +1299,11 @@ namespace BralaDex
 		}
 
 		/// <summary>
-		/// Decides whether a block name passes the block filter, caching results in the primary
+		/// Decides whether a block name passes the block filter, caching results in the block match
 		/// store. The name passed in is rewritten with one string removed. Any exception counts as
 		/// a match, so failures keep the entity rather than dropping it.
 		/// </summary>
-		internal static bool CheckAttributeMatch(ComResponse response, ref string name)
+		internal static bool CheckAttributeMatch(ComResponse document, ref string name)
 		{
 			ObjectNode node = null;
 			bool matched = false;
@@ -1318,9 +1314,9 @@ namespace BralaDex
 				name = StringsHelper.Replace(name, Resources2.GetString(828659910), "", 1, -1, CompareMethod.Binary);
 				if (name.Trim() != "")
 				{
-					if (GetPrimaryStore().ContainsKey(name))
+					if (GetBlockMatchStore().ContainsKey(name))
 					{
-						return UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue<bool>(GetPrimaryStore().GetItem(name), new object[0]);
+						return UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue<bool>(GetBlockMatchStore().GetItem(name), new object[0]);
 					}
 				}
 				else
@@ -1329,20 +1325,20 @@ namespace BralaDex
 				}
 				// The lookup table is filled only once per drawing, on the first call after the
 				// stores are cleared.
-				if (GetPrimaryStore().Count() == 0)
+				if (GetBlockMatchStore().Count() == 0)
 				{
 					// Every block record in Footer is stored as true.
-					int lastFooter = ((IIndexReader)((IReportContainer)response).Footer).Position - 1;
+					int lastFooter = ((IIndexReader)((IReportContainer)document).Footer).Position - 1;
 					for (int index = 0; index <= lastFooter; index++)
 					{
 						Application.DoEvents();
-						entry = ((IReportContainer)response).Footer.Lookup(index);
+						entry = ((IReportContainer)document).Footer.Lookup(index);
 						if (entry is IRecordSource)
 						{
-							node = (ObjectNode)((IReportContainer)response).Footer.Lookup(index);
-							if (!GetPrimaryStore().ContainsKey(((IRecordSource)node).Label))
+							node = (ObjectNode)((IReportContainer)document).Footer.Lookup(index);
+							if (!GetBlockMatchStore().ContainsKey(((IRecordSource)node).Label))
 							{
-								GetPrimaryStore().Add(((IRecordSource)node).Label, true);
+								GetBlockMatchStore().Add(((IRecordSource)node).Label, true);
 							}
 							if (((IRecordSource)node).Label == StringsHelper.Replace(name, Resources2.GetString(828659910), "", 1, -1, CompareMethod.Binary))
 							{
@@ -1350,14 +1346,14 @@ namespace BralaDex
 							}
 						}
 					}
-					int lastHeader = ((IIndexProvider)((IReportContainer)response).Header).Revision - 1;
+					int lastHeader = ((IIndexProvider)((IReportContainer)document).Header).Revision - 1;
 					for (int index = 0; index <= lastHeader; index++)
 					{
 						Application.DoEvents();
-						entry = ((IReportContainer)response).Header.Lookup(index);
+						entry = ((IReportContainer)document).Header.Lookup(index);
 						if (entry is IRecordSource)
 						{
-							node = (ObjectNode)((IReportContainer)response).Header.Lookup(index);
+							node = (ObjectNode)((IReportContainer)document).Header.Lookup(index);
 							if (((IRecordSource)node).IsReady)
 							{
 								attributes = node.ResolveValue();
@@ -1367,9 +1363,9 @@ namespace BralaDex
 								{
 									if (!((IDocumentOptions)attribute).IsEnabled || ((IDocumentOptions)attribute).IsVisible)
 									{
-										if (!GetPrimaryStore().ContainsKey(name))
+										if (!GetBlockMatchStore().ContainsKey(name))
 										{
-											GetPrimaryStore().Add(name, true);
+											GetBlockMatchStore().Add(name, true);
 										}
 										matched = true;
 									}
@@ -1383,9 +1379,9 @@ namespace BralaDex
 								|| UpgradeHelpers.Helpers.ReflectionHelper.GetPrimitiveValue<double>(((Array)((IRecordSource)node).Payload).GetValue(2), new object[0]) > 0.0;
 							if (positioned)
 							{
-								if (!GetPrimaryStore().ContainsKey(((IRecordSource)node).Label))
+								if (!GetBlockMatchStore().ContainsKey(((IRecordSource)node).Label))
 								{
-									GetPrimaryStore().Add(((IRecordSource)node).Label, true);
+									GetBlockMatchStore().Add(((IRecordSource)node).Label, true);
 								}
 								if (((IRecordSource)node).Label == StringsHelper.Replace(name, Resources2.GetString(828659910), "", 1, -1, CompareMethod.Binary))
 								{
@@ -1394,9 +1390,9 @@ namespace BralaDex
 							}
 							else
 							{
-								if (!matched && !GetPrimaryStore().ContainsKey(((IRecordSource)node).Label))
+								if (!matched && !GetBlockMatchStore().ContainsKey(((IRecordSource)node).Label))
 								{
-									GetPrimaryStore().Add(((IRecordSource)node).Label, false);
+									GetBlockMatchStore().Add(((IRecordSource)node).Label, false);
 								}
 							}
 						}
@@ -1404,9 +1400,9 @@ namespace BralaDex
 				}
 				// Names missing from the table are stored as false, so later lookups do not
 				// rebuild it.
-				if (!GetPrimaryStore().ContainsKey(name))
+				if (!GetBlockMatchStore().ContainsKey(name))
 				{
-					GetPrimaryStore().Add(name, false);
+					GetBlockMatchStore().Add(name, false);
 				}
 			}
 			catch
