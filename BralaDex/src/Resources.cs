@@ -5,34 +5,29 @@ using System.Resources;
 
 [DebuggerNonUserCode()]
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
-internal sealed class Resources3
+internal sealed class Resources
 {
 
     private static ResourceManager resourceMan;
 
     private static CultureInfo resourceCulture;
 
-    internal Resources3()
+    internal Resources()
     {
     }
 
     internal static ResourceManager GetResourceManager()
     {
-        bool notCreated = resourceMan == null;
-        ResourceManager manager;
-        if (notCreated)
+        if (resourceMan == null)
         {
-            manager = new ResourceManager(Resources2.ox(828660821), typeof(Resources3).Assembly);
-            resourceMan = manager;
+            resourceMan = new ResourceManager(Resources2.ox(828660821), typeof(Resources).Assembly);
         }
-        ResourceManager result = resourceMan;
-        return result;
+        return resourceMan;
     }
 
     internal static CultureInfo GetResourceCulture()
     {
-        CultureInfo culture = resourceCulture;
-        return culture;
+        return resourceCulture;
     }
 
     internal static void SetResourceCulture(CultureInfo culture)
