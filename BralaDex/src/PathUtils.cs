@@ -13,7 +13,6 @@ internal static class PathUtils
 	/// </summary>
 	internal static bool StartsWithAnyValue(OrderedDictionary values, string text)
 	{
-		bool result = false;
 		string value = String.Empty;
 		int count = values.Count;
 		int index = 1;
@@ -30,12 +29,11 @@ internal static class PathUtils
 			}
 			index++;
 		}
-		return result;
+		return false;
 	}
 
 	internal static string BrowseForFolder(string title)
 	{
-		string result;
 		string selectedPath = String.Empty;
 		string path = String.Empty;
 		string titleText = title;
@@ -58,8 +56,7 @@ internal static class PathUtils
 			path = path.Substring(0, Math.Min(path.IndexOf(Resources2.ox(828660217)), path.Length));
 			selectedPath = path;
 		}
-		result = selectedPath;
-		return result;
+		return selectedPath;
 	}
 }
 internal static class Registry
@@ -91,12 +88,10 @@ internal static class Registry
 
 	internal static string GetStringValue(int rootKey, string subKey, string valueName)
 	{
-		string result;
 		string value = String.Empty;
 		int keyHandle = 0;
 		string buffer = String.Empty;
 		int nullPosition = 0;
-		int dataType;
 		int dwordValue = 0;
 		int valueType = 0;
 		int dataSize = 0;
@@ -106,8 +101,7 @@ internal static class Registry
 		{
 			value = String.Empty;
 			lastResult = advapi32.RegCloseKey(keyHandle);
-			result = value;
-			return result;
+			return value;
 		}
 		// The first query passes no buffer, so only the value type and data size are read.
 		lastResult = advapi32.RegQueryValueEx(keyHandle, ref valueName, 0, ref valueType, ref noData, ref dataSize);
@@ -115,11 +109,9 @@ internal static class Registry
 		{
 			value = String.Empty;
 			lastResult = advapi32.RegCloseKey(keyHandle);
-			result = value;
-			return result;
+			return value;
 		}
-		dataType = valueType;
-		switch (dataType)
+		switch (valueType)
 		{
 			case 1:
 
@@ -166,8 +158,7 @@ internal static class Registry
 				break;
 		};
 		lastResult = advapi32.RegCloseKey(keyHandle);
-		result = value;
-		return result;
+		return value;
 	}
 
 	internal static void SetValue(int rootKey, string subKey, string valueName, object value)
@@ -244,12 +235,12 @@ internal static class Registry
 		{
 			Registry.CreateKey(rootKey, Resources2.ox(828660865));
 		}
-		Registry.SetValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660907), (object)Resources2.ox(828660928));
-		Registry.SetValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660946), (object)1234567890);
+		Registry.SetValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660907), Resources2.ox(828660928));
+		Registry.SetValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660946), 1234567890);
 		Registry.GetStringValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660907));
 		Registry.GetStringValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660946));
 		Debugger.Break();
-		Registry.SetValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660907), (object)Resources2.ox(828660968));
+		Registry.SetValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660907), Resources2.ox(828660968));
 		Registry.GetStringValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660907));
 		Debugger.Break();
 		Registry.DeleteValue(rootKey, Resources2.ox(828660865), Resources2.ox(828660946));
