@@ -358,8 +358,7 @@ internal sealed class ActivationForm : System.Windows.Forms.Form
 
         private void Form_Activated(object sender, EventArgs e)
         {
-            bool NotInheritedFormIsActivated = UpgradeHelpers.Gui.ActivateHelper.myActiveForm != (System.Windows.Forms.Form)sender;
-            if (NotInheritedFormIsActivated)
+            if (UpgradeHelpers.Gui.ActivateHelper.myActiveForm != (System.Windows.Forms.Form)sender)
             {
                 UpgradeHelpers.Gui.ActivateHelper.myActiveForm = (System.Windows.Forms.Form)sender;
             }

@@ -43,11 +43,9 @@ internal sealed class MainForm2 : Form
 
     public MainForm2()
     {
-        bool noInstance = defaultInstance == null;
-        if (noInstance)
+        if (defaultInstance == null)
         {
-            bool initializing = initializingDefaultInstance;
-            if (initializing)
+            if (initializingDefaultInstance)
             {
                 defaultInstance = this;
             }
@@ -55,8 +53,7 @@ internal sealed class MainForm2 : Form
             {
                 try
                 {
-                    bool isStartupForm = System.Reflection.Assembly.GetExecutingAssembly().EntryPoint != null && System.Reflection.Assembly.GetExecutingAssembly().EntryPoint.DeclaringType == GetType();
-                    if (isStartupForm)
+                    if (System.Reflection.Assembly.GetExecutingAssembly().EntryPoint != null && System.Reflection.Assembly.GetExecutingAssembly().EntryPoint.DeclaringType == GetType())
                     {
                         defaultInstance = this;
                     }
@@ -69,8 +66,7 @@ internal sealed class MainForm2 : Form
 
     public static MainForm2 GetInstance()
     {
-        bool needsInstance = defaultInstance == null || defaultInstance.IsDisposed;
-        if (needsInstance)
+        if (defaultInstance == null || defaultInstance.IsDisposed)
         {
             initializingDefaultInstance = true;
             defaultInstance = CreateInstance();
@@ -426,8 +422,7 @@ internal sealed class MainForm2 : Form
 
     private void MainForm2_Activated(object sender, EventArgs e)
     {
-        bool changed = !(UpgradeHelpers.Gui.ActivateHelper.myActiveForm == sender);
-        if (changed)
+        if (!(UpgradeHelpers.Gui.ActivateHelper.myActiveForm == sender))
         {
             UpgradeHelpers.Gui.ActivateHelper.myActiveForm = (Form)sender;
         }
@@ -437,14 +432,12 @@ internal sealed class MainForm2 : Form
     {
         System.IO.DirectoryInfo folder = null;
         string folderPath = PathUtils.BrowseForFolder(Resources2.ox(828657210));
-        bool hasFolder = folderPath != string.Empty;
-        if (hasFolder)
+        if (folderPath != string.Empty)
         {
             folder = new System.IO.DirectoryInfo(folderPath);
             foreach (System.IO.FileInfo file in folder.GetFiles())
             {
-                bool matches = file.FullName.Substring(System.Math.Max(file.FullName.Length - 3, 0)).ToUpper() == Resources2.ox(828657350);
-                if (matches)
+                if (file.FullName.Substring(System.Math.Max(file.FullName.Length - 3, 0)).ToUpper() == Resources2.ox(828657350))
                 {
                     ListControl_Extenders.AddItem(itemsListBox, file.FullName);
                 }
@@ -461,21 +454,17 @@ internal sealed class MainForm2 : Form
         openFileDialog.ShowDialog();
         int index;
         string fileName = openFileDialog.FileName;
-        bool hasSelection = fileName != string.Empty;
-        if (hasSelection)
+        if (fileName != string.Empty)
         {
             string[] selected = openFileDialog.FileNames;
             parts = selected.Length > 1
                 ? new[] { System.IO.Path.GetDirectoryName(selected[0]) }.Concat(selected.Select(System.IO.Path.GetFileName)).ToArray()
                 : fileName.Split(new char[] { (char)0 });
-            bool single = parts.GetUpperBound(0) == parts.GetLowerBound(0);
-            if (single)
+            if (parts.GetUpperBound(0) == parts.GetLowerBound(0))
             {
-                bool processing = ProcessingState.IsProcessing();
-                if (processing)
+                if (ProcessingState.IsProcessing())
                 {
-                    bool hasItems = itemsListBox.Items.Count > 0;
-                    if (hasItems)
+                    if (itemsListBox.Items.Count > 0)
                     {
                         MessageBox.Show(Resources2.ox(828657394));
                         return;
@@ -487,8 +476,7 @@ internal sealed class MainForm2 : Form
             {
                 folder = parts[parts.GetLowerBound(0)];
                 int last;
-                bool needsSeparator = folder.Substring(System.Math.Max(folder.Length - 1, 0)) != Resources2.ox(828653847);
-                if (needsSeparator)
+                if (folder.Substring(System.Math.Max(folder.Length - 1, 0)) != Resources2.ox(828653847))
                 {
                     folder += Resources2.ox(828653847);
                 }
@@ -496,12 +484,9 @@ internal sealed class MainForm2 : Form
                 index = parts.GetLowerBound(0) + 1;
                 while (index <= last)
                 {
-                    bool processing = ProcessingState.IsProcessing();
-                    bool hasItems;
-                    if (processing)
+                    if (ProcessingState.IsProcessing())
                     {
-                        hasItems = itemsListBox.Items.Count > 0;
-                        if (hasItems)
+                        if (itemsListBox.Items.Count > 0)
                         {
                             MessageBox.Show(Resources2.ox(828657394));
                             return;
@@ -532,8 +517,7 @@ internal sealed class MainForm2 : Form
 
     private void RemoveButton_Click(object sender, EventArgs e)
     {
-        bool hasSelection = ListBoxHelper.GetSelectedIndex(itemsListBox) > -1;
-        if (hasSelection)
+        if (ListBoxHelper.GetSelectedIndex(itemsListBox) > -1)
         {
             ListControl_Extenders.RemoveItem(itemsListBox, ListBoxHelper.GetSelectedIndex(itemsListBox));
         }
@@ -541,25 +525,21 @@ internal sealed class MainForm2 : Form
 
     private void RunButton_Click(object sender, EventArgs e)
     {
-        bool isEmpty = itemsListBox.Items.Count == 0;
-        if (isEmpty)
+        if (itemsListBox.Items.Count == 0)
         {
             MessageBox.Show(Resources2.ox(828654024), Resources2.ox(828657249), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else
         {
-            bool noPath = pathTextBox.Text.Trim() == string.Empty;
-            if (noPath)
+            if (pathTextBox.Text.Trim() == string.Empty)
             {
                 MessageBox.Show(Resources2.ox(828654065), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else
             {
-                bool languageChecked = languageCheckBox.CheckState == CheckState.Checked;
-                if (languageChecked)
+                if (languageCheckBox.CheckState == CheckState.Checked)
                 {
-                    bool missingLanguage = sourceLanguageComboBox.Text == string.Empty || targetLanguageComboBox.Text == string.Empty;
-                    if (missingLanguage)
+                    if (sourceLanguageComboBox.Text == string.Empty || targetLanguageComboBox.Text == string.Empty)
                     {
                         MessageBox.Show(Resources2.ox(828653615), Resources2.ox(828657295), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;

@@ -260,8 +260,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 		}
 		private void Form_Activated(object sender, EventArgs e)
 		{
-				bool NotInheritedFormIsActivated = UpgradeHelpers.Gui.ActivateHelper.myActiveForm != (System.Windows.Forms.Form)sender;
-				if (NotInheritedFormIsActivated)
+				if (UpgradeHelpers.Gui.ActivateHelper.myActiveForm != (System.Windows.Forms.Form)sender)
 				{
 						UpgradeHelpers.Gui.ActivateHelper.myActiveForm = (System.Windows.Forms.Form)sender;
 				}
