@@ -22,8 +22,8 @@ namespace BralaDex
 		private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 		/// <summary>
 		/// Per-drawing lookup caches: block-name match results, layer-list selection results and
-		/// layer entries by name. The export loop clears all three before each drawing, because the cached answers only hold for the
-		/// drawing they were built from.
+		/// layer entries by name. The export loop clears all three before each drawing, because
+		/// the cached answers only hold for the drawing they were built from.
 		/// </summary>
 		private static CollectionKeyValue blockMatchStore = null;
 		private static CollectionKeyValue layerSelectionStore = null;
@@ -1215,9 +1215,9 @@ namespace BralaDex
 
 		/// <summary>
 		/// Returns whether name is a selected item of list, with results cached in the layer
-		/// selection store. A blank name returns false. The first uncached call records every list item with
-		/// its selection state, and an unlisted name is stored as false, so later calls only need
-		/// the lookup.
+		/// selection store. A blank name returns false. The first uncached call records every list
+		/// item with its selection state, and an unlisted name is stored as false, so later calls
+		/// only need the lookup.
 		/// </summary>
 		internal static bool IsSelectedItem(ListBox list, string name)
 		{
